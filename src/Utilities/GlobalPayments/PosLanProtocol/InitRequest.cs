@@ -1,0 +1,10 @@
+namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
+{
+    internal class InitRequest : EmptyTrx
+    {
+        /// <summary>
+        /// Initialisation request with no hand-over, so only the class is sent.
+        /// </summary>
+        public InitRequest(int rootId) : base(rootId, 0, GpeTrxClass.GPE_TRX_INIT) { }
+    };
+}

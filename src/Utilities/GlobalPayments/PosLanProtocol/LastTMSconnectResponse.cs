@@ -1,0 +1,43 @@
+using System.Text;
+
+namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
+{
+    internal class LastTMSconnectResponse : EmptyTrx
+    {
+        private System.Text.StringBuilder rsp_extraTxt = new System.Text.StringBuilder(GpeTagLength.EXTRA_TEXT);
+
+        private int respCode = 50;
+
+        /// <summary>
+        /// Extra text is read whatever the response code is.
+        /// </summary>
+        public LastTMSconnectResponse(int rootId) : base(rootId, 1 /* handover */, GpeTrxClass.GPE_TRX_LAST_TMS_CONNECT)
+        {
+            respCode = getResponseCode();
+                setExtraTxt();
+        }
+
+        private void setExtraTxt()
+        {
+            // The return value is ignored here, so a missing tag leaves the buffer empty without
+            // throwing.
+            GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_EXTRA_TEXT, rsp_extraTxt);
+        }
+
+        public StringBuilder getExtraTxt()
+        {
+            // Unlike the constructor, this getter reads the tag again and throws on failure, so
+            // ToString can throw.
+            checkNull(GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_EXTRA_TEXT, rsp_extraTxt),
+                "LastTMSconnect: Resp.Data: Extra txt tag failed\n");
+            return rsp_extraTxt;
+        }
+
+        public override string ToString()
+        {
+            string ret = base.ToString();
+            ret += "Extra text: " + getExtraTxt().ToString() + "\n";
+            return ret;
+        }
+    };
+}

@@ -1,0 +1,15 @@
+using DormeMex.ExtensionMethods;
+
+namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
+{
+    /// <summary>
+    /// Terminal management connect request carries no tags of its own.
+    /// </summary>
+    internal class TMSconnectRequest : EmptyTrx
+    {
+        public TMSconnectRequest(int rootId) : base(rootId, 0, GpeTrxClass.GPE_TRX_TMS_CONNECT)
+        {
+        }
+    }
+}
+/* end of TMSconnectRequest.cs */
