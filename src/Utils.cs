@@ -168,14 +168,14 @@ namespace DormeMex
         /// </summary>
         static private int CellReferenceToIndex(Cell cell)
         {
-            int index = 0;
+            int index = -1;
             string reference = cell.CellReference.ToString().ToUpper();
             foreach (char ch in reference)
             {
                 if (Char.IsLetter(ch))
                 {
                     int value = (int)ch - (int)'A';
-                    index = (index == 0) ? value : ((index + 1) * 26) + value;
+                    index = (index == -1) ? value : ((index + 1) * 26) + value;
                 }
                 else
                     return index;
@@ -228,7 +228,7 @@ namespace DormeMex
                         foreach (Row row in workSheet.Descendants<Row>())
                         {
                             StringBuilder springTxt = new StringBuilder();
-                            int currentCellIndex = 0;
+                            int currentCellIndex = -1;
                             for (int i = 0; i < row.Descendants<Cell>().Count(); i++)
                             {
                                 Cell cell1 = row.Descendants<Cell>().ElementAt(i);
