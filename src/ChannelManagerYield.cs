@@ -21,7 +21,7 @@ namespace DormeMex
         /// Every call in this class goes to this one endpoint. Its https scheme is why each binding
         /// ends in Transport security mode.
         /// </summary>
-        private const string Uri = "https://secure.yieldplanet.com/XmlServices/ChannelManager/v3.6.asmx";
+        private static string Uri => Environment.GetEnvironmentVariable("YIELDPLANET_URL") ?? "https://secure.yieldplanet.com/XmlServices/ChannelManager/v3.6.asmx";
 
 
         public object getRoomsYield(string username, string password, int hotelID)
