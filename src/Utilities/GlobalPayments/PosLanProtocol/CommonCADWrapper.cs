@@ -6,7 +6,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
     /// Runs every terminal operation the same way: create a root tree, fill its input tree, run the
     /// transaction, then read the result from the output tree of the same root.
     /// </summary>
-    class CommonCADWrapper
+    public class CommonCADWrapper
     {
 
         public delegate int prnCb(string text, int codepage, int imd);
@@ -73,20 +73,26 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
             return retCode;
         }
 
+        // The delegates handed to the library; the library keeps only a function pointer.
+        GpePosLib.pFcPrnCb printerRutine = null;
+        GpePosLib.pFcDlgCb dialogRutine = null;
+
         /// <summary>
-        /// The bound method passed to the library is a temporary delegate that nothing keeps, so
-        /// this wrapper object has to stay alive while callbacks can fire.
+        /// The delegate passed to the library is kept in a field, so it lives as long as this
+        /// wrapper object, which has to stay alive while callbacks can fire.
         /// </summary>
         public int regPrinter(prnCb inPrinter)
         {
             ecrPrinter = inPrinter;
-            return GpePosLib.RegisterPrintCB(this.textPrinterRutine);
+            printerRutine = this.textPrinterRutine;
+            return GpePosLib.RegisterPrintCB(printerRutine);
         }
 
         public int regDialog(dlgCb inDialog)
         {
             ecrDlgSignature = inDialog;
-            return GpePosLib.RegisterDialogCB(this.generalDialogRutine);
+            dialogRutine = this.generalDialogRutine;
+            return GpePosLib.RegisterDialogCB(dialogRutine);
 
         }
 

@@ -6,7 +6,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
     /// Reads the terminal's answer to a gambling winnings payout from the tree built by the base
     /// class, collecting the card and transaction fields into fixed-capacity buffers.
     /// </summary>
-    internal class GamblingWinningsResponse : EmptyTrx
+    public class GamblingWinningsResponse : EmptyTrx
     {
         /// <summary>
         /// Each buffer's initial capacity comes from GpeTagLength, so every field read has a length

@@ -1,6 +1,6 @@
 namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
 {
-    internal class HostHandshakeResponse: EmptyTrx
+    public class HostHandshakeResponse: EmptyTrx
     {
         private int respCode = 50;
 

@@ -6,7 +6,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
     /// Reads the terminal's answer to an incremental pre-authorisation, including an integer
     /// currency code.
     /// </summary>
-    internal class IncrementalPAResponse : EmptyTrx
+    public class IncrementalPAResponse : EmptyTrx
     {
         private System.Text.StringBuilder rsp_pan = new System.Text.StringBuilder(GpeTagLength.PAN);
         private System.Text.StringBuilder rsp_expdate = new System.Text.StringBuilder(GpeTagLength.EXP_DATE);

@@ -1,6 +1,6 @@
 namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
 {
-    internal class InitResponse : EmptyTrx
+    public class InitResponse : EmptyTrx
     {
         private int respCode = 50;
 

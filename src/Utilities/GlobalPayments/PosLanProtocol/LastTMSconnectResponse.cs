@@ -2,7 +2,7 @@ using System.Text;
 
 namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
 {
-    internal class LastTMSconnectResponse : EmptyTrx
+    public class LastTMSconnectResponse : EmptyTrx
     {
         private System.Text.StringBuilder rsp_extraTxt = new System.Text.StringBuilder(GpeTagLength.EXTRA_TEXT);
 

@@ -8,7 +8,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
     /// Reads a pre-authorisation completion reply. The one-argument constructor is for the forced
     /// class and the two-argument one is for the EM class.
     /// </summary>
-    class PreauthCompletionResponse : EmptyTrx
+    public class PreauthCompletionResponse : EmptyTrx
     {
         private StringBuilder rsp_pan = new StringBuilder(GpeTagLength.PAN);
         private StringBuilder rsp_expdate = new StringBuilder(GpeTagLength.EXP_DATE);

@@ -7,7 +7,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
     /// Reads a pre-authorisation reply. It has no tip, currency or meal voucher fields, and parsing
     /// is gated on response codes 0..10.
     /// </summary>
-    class PreauthorisationResponse : EmptyTrx
+    public class PreauthorisationResponse : EmptyTrx
     {
         private StringBuilder rsp_pan = new StringBuilder(GpeTagLength.PAN);
         private StringBuilder rsp_expdate = new StringBuilder(GpeTagLength.EXP_DATE);

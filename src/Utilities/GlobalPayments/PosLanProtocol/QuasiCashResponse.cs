@@ -9,7 +9,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
     /// Parsed quasi-cash reply; auth code, PAN, card name and transaction ID are required, the
     /// other tags may be absent.
     /// </summary>
-    internal class QuasiCashResponse : EmptyTrx
+    public class QuasiCashResponse : EmptyTrx
     {
         StringBuilder rsp_authCode = new StringBuilder(GpeTagLength.AUTH_CODE);
         StringBuilder rsp_pan = new StringBuilder(GpeTagLength.PAN);

@@ -8,7 +8,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
     /// Parsed refund reply; auth code, PAN, card name and transaction ID are required, the other
     /// tags may be absent.
     /// </summary>
-    internal class RefundResponse : EmptyTrx
+    public class RefundResponse : EmptyTrx
     {
         StringBuilder rsp_pan = new StringBuilder(GpeTagLength.PAN);
         StringBuilder rsp_expdate = new StringBuilder(GpeTagLength.EXP_DATE);

@@ -7,7 +7,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
     /// <summary>
     /// Parsed reply to an Rlm request.
     /// </summary>
-    internal class RlmResponse : EmptyTrx
+    public class RlmResponse : EmptyTrx
     {
         StringBuilder rsp_authCode = new StringBuilder(GpeTagLength.AUTH_CODE);
         StringBuilder rsp_pan = new StringBuilder(GpeTagLength.PAN);

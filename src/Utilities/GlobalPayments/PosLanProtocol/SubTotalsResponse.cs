@@ -5,7 +5,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
     /// <summary>
     /// Subtotals reply adds no fields; output is the base text only.
     /// </summary>
-    internal class SubTotalsResponse : EmptyTrx
+    public class SubTotalsResponse : EmptyTrx
     {
         public SubTotalsResponse(int rootId) : base(rootId, 1, GpeTrxClass.GPE_TRX_SUB_TOTALS)
         {

@@ -5,7 +5,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
     /// <summary>
     /// Terminal management connect reply adds no fields; output is the base text only.
     /// </summary>
-    internal class TMSconnectResponse : EmptyTrx
+    public class TMSconnectResponse : EmptyTrx
     {
         public TMSconnectResponse(int rootId) : base(rootId, 1, GpeTrxClass.GPE_TRX_TMS_CONNECT)
         {

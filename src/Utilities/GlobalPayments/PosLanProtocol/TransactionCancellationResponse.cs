@@ -8,7 +8,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
     /// Parsed reply to a transaction cancellation; fields stay empty when the terminal reports an
     /// unprocessed or failed request.
     /// </summary>
-    internal class TransactionCancellationResponse : EmptyTrx
+    public class TransactionCancellationResponse : EmptyTrx
     {
         StringBuilder rsp_cardName = new StringBuilder(GpeTagLength.CARD_NAME);
         StringBuilder rsp_sequenceNum = new StringBuilder(GpeTagLength.SEQUENCE_NO);

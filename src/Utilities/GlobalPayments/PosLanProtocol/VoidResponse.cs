@@ -5,7 +5,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
     /// <summary>
     /// Void reply carries only the response code; no extra tags are parsed.
     /// </summary>
-    internal class VoidResponse : EmptyTrx
+    public class VoidResponse : EmptyTrx
     {
         int respCode = 50;
 
