@@ -7,7 +7,7 @@ life. GET /state gives that state as JSON, for tests.
 
 usage: server.py [port]   (default 18443)
 """
-import copy, datetime, http.server, json, os, shutil, ssl, subprocess, sys
+import datetime, http.server, json, os, shutil, ssl, subprocess, sys
 import xml.etree.ElementTree as ET
 from xml.sax.saxutils import escape
 
@@ -17,7 +17,7 @@ SOAP = 'http://schemas.xmlsoap.org/soap/envelope/'
 XSI = 'http://www.w3.org/2001/XMLSchema-instance'
 
 with open(os.path.join(HERE, 'seed.json')) as f:
-    HOTELS = {h['id']: h for h in copy.deepcopy(json.load(f)['hotels'])}
+    HOTELS = {h['id']: h for h in json.load(f)['hotels']}
 ALLOTMENTS = {}      # "hotel/room/ratePlan/date" -> allotment
 MULTI = {}           # request id -> {"hotel": id, "units": [(unitId, state)]}
 
@@ -79,13 +79,10 @@ def login(request):
     return hotel, None
 
 
-def rate_plans_of(hotel, room_id, rate_plan_id):
-    """The rate plans an allotment goes to, or None when the room or the rate plan is unknown."""
-    rooms = {r['Id'] for r in hotel['rooms']}
-    plans = {p['Id']: p for p in hotel['ratePlans']}
-    if room_id not in rooms or rate_plan_id not in plans or room_id not in plans[rate_plan_id]['roomIds']:
-        return None
-    return [rate_plan_id]
+def known(hotel, room_id, rate_plan_id):
+    """Whether the hotel has the room and the rate plan, and the rate plan is for that room."""
+    return (any(r['Id'] == room_id for r in hotel['rooms'])
+            and any(p['Id'] == rate_plan_id and room_id in p['roomIds'] for p in hotel['ratePlans']))
 
 
 def store(hotel, room_id, plans, start, end, allotment):
@@ -96,8 +93,9 @@ def store(hotel, room_id, plans, start, end, allotment):
         day += datetime.timedelta(days=1)
 
 
-def in_range(value, since, till):
+def in_range(value, since_till):
     value = datetime.datetime.fromisoformat(value)
+    since, till = since_till
     return (since is None or value >= since) and (till is None or value <= till)
 
 
@@ -120,12 +118,13 @@ def get_partners(hotel, request):
 def get_orders(hotel, request):
     code = text(request, 'OrderCode')
     only_not_confirmed = flag(request, 'OnlyNotConfirmed')
+    arrival, changed, submitted = [(when(request, f + 'Since'), when(request, f + 'Till')) for f in ('Arrival', 'StatusChanged', 'Submitted')]
     rows = [o for o in hotel['orders']
             if (code is None or o['Code'] == code)
             and not (only_not_confirmed and o['confirmed'])
-            and in_range(o['ArrivalDate'], when(request, 'ArrivalSince'), when(request, 'ArrivalTill'))
-            and in_range(o['StatusChanged'], when(request, 'StatusChangedSince'), when(request, 'StatusChangedTill'))
-            and in_range(o['Submitted'], when(request, 'SubmittedSince'), when(request, 'SubmittedTill'))]
+            and in_range(o['ArrivalDate'], arrival)
+            and in_range(o['StatusChanged'], changed)
+            and in_range(o['Submitted'], submitted)]
     fields = ['Code', 'PartnerId', 'Status', 'RoomId', 'RatePlanId', 'ArrivalDate', 'DepartureDate', 'Submitted', 'StatusChanged']
     rows = [dict(o, ArrivalDate=o['ArrivalDate'] + 'T00:00:00', DepartureDate=o['DepartureDate'] + 'T00:00:00') for o in rows]
     return items('Orders', 'Order', rows, fields)
@@ -145,9 +144,9 @@ def confirm_orders(hotel, request):
 
 def set_rate(hotel, request):
     room_id, plan_id = number(request, 'RoomId', 0), number(request, 'RatePlanId', 0)
-    plans = rate_plans_of(hotel, room_id, plan_id)
-    if plans is None:
+    if not known(hotel, room_id, plan_id):
         return status('Unknown room or rate plan', 4)
+    plans = [plan_id]
     if flag(request, 'SetAllotmentForAllRatePlans'):
         plans = [p['Id'] for p in hotel['ratePlans'] if room_id in p['roomIds']]
     allotment = number(request, 'Allotment')
@@ -161,13 +160,12 @@ def set_multiple_rates(hotel, request):
     for unit in child(request, 'Rates') or []:
         unit_hotel = HOTELS.get(number(unit, 'HotelId', 0))
         room_id, plan_id = number(unit, 'RoomId', 0), number(unit, 'RatePlanId', 0)
-        plans = None if unit_hotel is None else rate_plans_of(unit_hotel, room_id, plan_id)
-        if plans is None:
+        if unit_hotel is None or not known(unit_hotel, room_id, plan_id):
             units.append((number(unit, 'UnitId', 0), 'NotFound'))
             continue
         allotment = number(unit, 'Allotment')
         if allotment is not None:
-            store(unit_hotel, room_id, plans, when(unit, 'DateFrom'), when(unit, 'DateTill'), allotment)
+            store(unit_hotel, room_id, [plan_id], when(unit, 'DateFrom'), when(unit, 'DateTill'), allotment)
         units.append((number(unit, 'UnitId', 0), 'Completed'))
     request_id = len(MULTI) + 1
     MULTI[request_id] = {'hotel': hotel['id'], 'units': units}
