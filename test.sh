@@ -25,6 +25,10 @@ id -u dormemex-sftp >/dev/null 2>&1 || useradd -m -s /usr/sbin/nologin dormemex-
 echo 'dormemex-sftp:Sftp-Test-1' | chpasswd
 install -d -o dormemex-sftp /home/dormemex-sftp/upload
 ssh-keygen -q -t ed25519 -N '' -f "$sshd_dir/host_key"
+# The upload trusts only host keys listed in ~/.ssh/known_hosts: list this server's new key.
+mkdir -p ~/.ssh
+ssh-keygen -R '[localhost]:2222' >/dev/null 2>&1 || true
+echo "[localhost]:2222 $(cut -d' ' -f1,2 "$sshd_dir/host_key.pub")" >> ~/.ssh/known_hosts
 cat > "$sshd_dir/sshd_config" <<CONFIG
 Port 2222
 ListenAddress 127.0.0.1

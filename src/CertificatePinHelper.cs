@@ -77,7 +77,7 @@ namespace DormeMex
 
                 IntPtr ptr = IntPtr.Zero;
 
-                byte[] pin_byte = Encoding.ASCII.GetBytes(pin);
+                byte[] pin_byte = Encoding.ASCII.GetBytes(pin + "\0");
 
                 using (RSA rsa = certificate.GetRSAPrivateKey())
                 {
@@ -127,8 +127,8 @@ namespace DormeMex
                             rsa_crypto.CspKeyContainerInfo.ProviderType,
                             CryptContextFlags.Silent);
 
-                        // The PIN goes to the CSP as ASCII bytes; only this call decides success
-                        // for this branch.
+                        // The PIN goes to the CSP as null-terminated ASCII bytes; only this call
+                        // decides success for this branch.
                         flag = CryptSetProvParam(ptr, CryptParameter.PP_KEYEXCHANGE_PIN, pin_byte, 0);
 
                         // Attaching the provider handle to the certificate makes later uses of it

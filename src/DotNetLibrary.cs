@@ -15,6 +15,7 @@ namespace DormeMex
             if (pathTessdata.Length == 0)
                 pathTessdata = @"C:\tessdata";
 
+            bool initialised = false;
             try
             {
                 MMM.Readers.ErrorCode err = MMM.Readers.FullPage.Reader.Initialise(
@@ -29,6 +30,7 @@ namespace DormeMex
                 {
                     return "Err DLL - Eroare la initializare: " + err.ToString();
                 }
+                initialised = true;
 
                 // Effectuează citirea documentului
                 err = MMM.Readers.FullPage.Reader.ReadDocument();
@@ -70,6 +72,8 @@ namespace DormeMex
                             Bitmap cropped = bmpImg.Clone(roi, bmpImg.PixelFormat);
 
                             string textOCR = ImageRecognition.getDateImagine(cropped, pathTessdata);
+                            cropped.Dispose();
+                            bmpImg.Dispose();
                             raspuns.tesseract = textOCR;
 
                             // Trailing line breaks are trimmed before splitting so no empty last
@@ -112,10 +116,6 @@ namespace DormeMex
                     }
                 }
 
-                // Shutdown is reached only on this path; the early error returns and exceptions
-                // skip it.
-                MMM.Readers.FullPage.Reader.Shutdown();
-
                 string json = JsonConvert.SerializeObject(raspuns);
                 return json;
             }
@@ -125,6 +125,12 @@ namespace DormeMex
                 raspuns += "In caz ca aceasta eroare persista. Contactati un administrator al sistemului. Este posibil ca scanner-ul sa nu fie configurat/instalat corect.";
                 raspuns += "\n" + ex.Message;
                 return raspuns;
+            }
+            finally
+            {
+                // Every path after a successful Initialise, errors included, releases the reader.
+                if (initialised)
+                    MMM.Readers.FullPage.Reader.Shutdown();
             }
         }
     }

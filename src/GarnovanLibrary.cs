@@ -120,6 +120,9 @@ namespace DormeMex
             {
                 using (var client = new SftpClient(host, port, username, password))
                 {
+                    // Only a server whose host key is known for this host is trusted; any other
+                    // key fails the connection.
+                    client.HostKeyReceived += (sender, e) => e.CanTrust = IsKnownHost(host, port, e.HostKey);
                     client.Connect();
                     if (client.IsConnected)
                     {
@@ -145,6 +148,18 @@ namespace DormeMex
                 return ex.Message.ToString();
             }
             return "succes";
+        }
+        /// <summary>
+        /// True when the user's OpenSSH known_hosts file (~/.ssh/known_hosts) lists this key for
+        /// the host, written "[host]:port" when the port is not 22.
+        /// </summary>
+        private static bool IsKnownHost(string host, int port, byte[] hostKey)
+        {
+            string knownHosts = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".ssh", "known_hosts");
+            string name = port == 22 ? host : "[" + host + "]:" + port;
+            return File.Exists(knownHosts) && File.ReadLines(knownHosts)
+                .Select(line => line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
+                .Any(fields => fields.Length >= 3 && fields[0].Split(',').Contains(name) && fields[2] == Convert.ToBase64String(hostKey));
         }
         public string listFunctions()
         {
@@ -366,8 +381,10 @@ namespace DormeMex
                 // identifiers. An attribute and an element with the same name then share one key.
                 if (clearSpecialXmlChars == true)
                 {
-                    jsonText = jsonText.Replace("\"@", "\"");
-                    jsonText = jsonText.Replace("\"#text", "\"xml_text");
+                    // Only keys (a quoted name followed by ':') change; values keep a leading "@"
+                    // or "#text".
+                    jsonText = System.Text.RegularExpressions.Regex.Replace(jsonText, "\"@([^\"\\\\]*)\":", "\"$1\":");
+                    jsonText = jsonText.Replace("\"#text\":", "\"xml_text\":");
                 }
 
                 return jsonText;

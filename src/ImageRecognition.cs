@@ -13,14 +13,14 @@ namespace DormeMex
             if (pathTessdata.Length == 0)
                 pathTessdata = @"C:\tessdata";
 
-            // A new engine is created on every call and is not disposed here.
-            var engine = new TesseractEngine(pathTessdata, "ron", EngineMode.Default);
-            var page = engine.Process(bmp, PageSegMode.Auto);
-            string result = page.GetText();
+            // A new engine is created on every call and disposed with its page.
+            using (var engine = new TesseractEngine(pathTessdata, "ron", EngineMode.Default))
+            using (var page = engine.Process(bmp, PageSegMode.Auto))
+            {
+                string result = page.GetText();
 
-            return result;
-
-
+                return result;
+            }
         }
     }
 }

@@ -539,7 +539,8 @@ namespace DormeMex
         /// <summary>
         /// The request URL is link followed directly by id_incarcare, so link must end where the id
         /// begins. A JSON body is treated as a server message and returned unchanged. Any other
-        /// body is saved as "&lt;caleDownload&gt;\&lt;id&gt;.zip".
+        /// body is saved as "&lt;caleDownload&gt;\&lt;id&gt;.zip" when the status is a success, else the
+        /// status comes back as the error string.
         /// </summary>
         public static string downloadFileEfactura(string link, string id_incarcare, string caleDownload, string tokenAuth)
         {
@@ -567,9 +568,10 @@ namespace DormeMex
                     // content is buffered. The text is used only for the JSON check.
                     var result2 = response.Content.ReadAsStringAsync().Result;
 
-                    // Salvare fisier cu extensie ZIP
+                    // Salvare fisier cu extensie ZIP; a body from an error status is no archive.
                     if(!IsValidJson(result2))
                     {
+                        response.EnsureSuccessStatusCode();
                         string fileZipDownload = caleDownload + "\\" + id_incarcare + ".zip";
                         File.WriteAllBytes(fileZipDownload, result.Result);
                         return "Success - " + fileZipDownload;

@@ -79,7 +79,7 @@ namespace DormeMex.VisualControls
             infoLbl.Content = "💼 Emitent: ";
             TextBlock infoTxt = new TextBlock();
 
-            countryTxt.VerticalAlignment = VerticalAlignment.Center;
+            infoTxt.VerticalAlignment = VerticalAlignment.Center;
             infoTxt.TextWrapping = TextWrapping.WrapWithOverflow;
             infoTxt.Text = certificatDigital.certificat.IssuerName.Name;
 
@@ -97,7 +97,7 @@ namespace DormeMex.VisualControls
             statusLbl.Content = "📅 Expiră la: ";
             TextBlock statusTxt = new TextBlock();
 
-            countryTxt.VerticalAlignment = VerticalAlignment.Center;
+            statusTxt.VerticalAlignment = VerticalAlignment.Center;
             statusTxt.TextWrapping = TextWrapping.WrapWithOverflow;
             // The expiry time is formatted with the current culture.
             statusTxt.Text = certificatDigital.certificat.NotAfter.ToString();

@@ -13,7 +13,8 @@ namespace MMM.Readers
         NO_ERROR_OCCURRED = 0,
         NOT_INITIALISED = 1,
         NO_DOCUMENT = 2,
-        NO_DATA = 3
+        NO_DATA = 3,
+        ALREADY_INITIALISED = 4
     }
 
     public delegate void ErrorDelegate(ErrorCode code, string message);
@@ -46,6 +47,9 @@ namespace MMM.Readers.FullPage
         public static ErrorCode Initialise(DataDelegate dataCallback, EventDelegate eventCallback, ErrorDelegate errorCallback,
             CertificateDelegate certificateCallback, bool processMessages, bool threaded)
         {
+            // The device is held from Initialise to Shutdown, as a real reader is.
+            if (initialised)
+                return ErrorCode.ALREADY_INITIALISED;
             initialised = true;
             return ErrorCode.NO_ERROR_OCCURRED;
         }

@@ -96,8 +96,8 @@ public class HttpTests : IDisposable
     public void DownloadSavesArchiveOrReturnsTheJsonMessage()
     {
         byte[] archive = { 0x50, 0x4b, 0x03, 0x04, 0x00, 0xff, 0x10 };
-        answer = c => Reply(c, 200, c.Request.Url.Query.EndsWith("77") ? "application/zip" : "application/json",
-            c.Request.Url.Query.EndsWith("77") ? archive : Encoding.UTF8.GetBytes("{\"eroare\":\"Nu exista mesaj\"}"));
+        answer = c => Reply(c, c.Request.Url.Query.EndsWith("79") ? 500 : 200, c.Request.Url.Query.EndsWith("77") ? "application/zip" : "application/json",
+            c.Request.Url.Query.EndsWith("77") ? archive : Encoding.UTF8.GetBytes(c.Request.Url.Query.EndsWith("79") ? "<html>Eroare</html>" : "{\"eroare\":\"Nu exista mesaj\"}"));
         string folder = Path.Combine(Path.GetTempPath(), "dormemex-dl-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(folder);
         try
@@ -108,6 +108,7 @@ public class HttpTests : IDisposable
             Assert.Equal("GET /descarcare?id=77 auth=Bearer tok type= body=", seen[0]);
 
             Assert.Equal("{\"eroare\":\"Nu exista mesaj\"}", library.downloadFileEfactura(url + "descarcare?id=", "78", folder, ""));
+            Assert.StartsWith("Err DLL - metoda downloadFileEfactura - ", library.downloadFileEfactura(url + "descarcare?id=", "79", folder, ""));
             Assert.Single(Directory.GetFiles(folder));
         }
         finally

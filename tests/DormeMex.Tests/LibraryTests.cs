@@ -153,9 +153,9 @@ public class LibraryTests : IDisposable
     [Fact]
     public void XmlBecomesJsonWithOrWithoutMarkers()
     {
-        string path = WriteFile("doc.xml", "<root><item id=\"1\">x</item></root>");
-        Assert.Equal("{\"root\":{\"item\":{\"@id\":\"1\",\"#text\":\"x\"}}}", library.xmlToJson(path, false));
-        Assert.Equal("{\"root\":{\"item\":{\"id\":\"1\",\"xml_text\":\"x\"}}}", library.xmlToJson(path, true));
+        string path = WriteFile("doc.xml", "<root><item id=\"@1\">#text</item></root>");
+        Assert.Equal("{\"root\":{\"item\":{\"@id\":\"@1\",\"#text\":\"#text\"}}}", library.xmlToJson(path, false));
+        Assert.Equal("{\"root\":{\"item\":{\"id\":\"@1\",\"xml_text\":\"#text\"}}}", library.xmlToJson(path, true));
         Assert.StartsWith("Err dll - ", library.xmlToJson(Path.Combine(folder, "none.xml"), false));
     }
 

@@ -67,6 +67,7 @@ public class PosTerminalTests : IDisposable
         Assert.Equal(6, payment.getAuthCode().Length);
         Assert.Equal("T0000042", payment.getTid().ToString());
         Assert.Contains("Amount: 1234\n", payment.ToString());
+        Assert.Contains("PAN: ************1111\nExpiry date: ****\n", payment.ToString());
         Assert.Contains("AMOUNT: 1234\n", Receipt());
         Assert.Contains("AUTH CODE: " + payment.getAuthCode(), Receipt());
         Assert.Equal(1, signatures);
@@ -168,6 +169,7 @@ public class PosTerminalTests : IDisposable
         Assert.Equal(2500, response.getAmount());
         Assert.Equal(100, response.getTipAmount());
         Assert.Equal("A0000000031010", response.getAid().ToString());
+        Assert.Contains("Expiry date: ****\n", response.ToString());
     }
 
     [Fact]

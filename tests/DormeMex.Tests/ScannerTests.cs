@@ -73,5 +73,9 @@ public class ScannerTests : IDisposable
     {
         Environment.SetEnvironmentVariable("MMM_READER_DOCUMENT", folder);
         Assert.StartsWith("Err DLL - Citirea documentului a esuat: ", library.readDateDocument(Tessdata, true));
+
+        // The failed read released the scanner, so the next read can take it.
+        PlaceDocument("IDENTITY CARD", "ROU");
+        Assert.Equal("ROU", (string)JObject.Parse(library.readDateDocument(Tessdata, false))["gemalto"]["IssuingState"]);
     }
 }

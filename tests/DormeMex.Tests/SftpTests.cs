@@ -44,6 +44,10 @@ public class SftpTests
             Assert.NotEqual("succes", wrongPassword);
             Assert.Contains("Permission denied", wrongPassword);
 
+            // known_hosts lists this server's key for [localhost]:2222 only, so under another name it is not trusted.
+            Assert.NotEqual("succes", library.FileUploadSFTP(local, "127.0.0.1", port, user, password, target));
+            Assert.False(File.Exists(Path.Combine(target, Path.GetFileName(local))));
+
             string refused = library.FileUploadSFTP(local, "localhost", 1, user, password, target);
             Assert.NotEqual("succes", refused);
             Assert.False(string.IsNullOrEmpty(refused));

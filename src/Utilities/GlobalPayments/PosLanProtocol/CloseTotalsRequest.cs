@@ -10,7 +10,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
     {
 
         public CloseTotalsRequest(int rootId, CloseTotalsIn ctr)
-            : base(rootId, EMPTY_IN, GpeTrxClass.GPE_TRX_PURCHASE_CB_CID)
+            : base(rootId, EMPTY_IN, GpeTrxClass.GPE_TRX_CLOSE_TOTALS)
         {
             int subTree = GpePosLib.AddSubTree(prmTree, GpeRootTags.RTAG_SUM);
             // Every STAG below goes into this subtree, so a zero handle has to stop the build

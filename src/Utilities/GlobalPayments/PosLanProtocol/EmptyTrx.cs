@@ -77,6 +77,17 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
             return ret;
         }
 
+        /// <summary>
+        /// Card data as the text dumps show it: every character but the last visible ones becomes
+        /// '*', so a PAN keeps its last four digits and an expiry date or token none.
+        /// </summary>
+        protected static string masked(StringBuilder value, int visible)
+        {
+            string text = value?.ToString() ?? "";
+            int shown = System.Math.Min(visible, text.Length);
+            return new string('*', text.Length - shown) + text.Substring(text.Length - shown);
+        }
+
         public bool isTrxApporoved()
         {
             // Codes 0 to 10 count as approved, and 10 also counts as partial approval.

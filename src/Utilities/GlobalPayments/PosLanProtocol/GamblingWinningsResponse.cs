@@ -196,14 +196,14 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         {
             string ret = base.ToString();
             ret += "RespCode: " + getResponseCode().ToString() + "\n";
-            ret += "PAN: " + getPan() + "\n";
-            ret += "Expiry date: " + getExpiryDate() + "\n";
+            ret += "PAN: " + masked(getPan(), 4) + "\n";
+            ret += "Expiry date: " + masked(getExpiryDate(), 0) + "\n";
             ret += "Card product: " + getCardName() + "\n";
             ret += "AID: " + getAid() + "\n";
             ret += "AuthCode: " + getAuthCode() + "\n";
             ret += "TrxId: " + getUniqueTrnId() + "\n";
             ret += "Sequence Number: " + getSequenceNumber() + "\n";
-            ret += "Token: " + getToken() + "\n";
+            ret += "Token: " + masked(getToken(), 0) + "\n";
             ret += "Extra text: " + getExtraText() + "\n";
             ret += "CodePage: " + getCodePage() + "\n";
             return ret;

@@ -184,8 +184,8 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
             ret += "Sequence Number: " + getSequenceNumber() + "\n";
             ret += "TrxId: " + getUniqueTrnId() + "\n";
             ret += "Currency: " + getCurrency().ToString() + "\n";
-            ret += "PAN: " + getPan() + "\n";
-            ret += "Expiry date: " + getExpiryDate() + "\n";
+            ret += "PAN: " + masked(getPan(), 4) + "\n";
+            ret += "Expiry date: " + masked(getExpiryDate(), 0) + "\n";
             ret += "Card product: " + getCardName() + "\n";
             ret += "Extra text: " + getExtraText() + "\n";
             ret += "CodePage: " + getCodePage() + "\n";

@@ -26,10 +26,11 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
 
         public StringBuilder getExtraTxt()
         {
-            // Unlike the constructor, this getter reads the tag again and throws on failure, so
-            // ToString can throw.
-            checkNull(GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_EXTRA_TEXT, rsp_extraTxt),
-                "LastTMSconnect: Resp.Data: Extra txt tag failed\n");
+            // This getter reads the tag again; an absent tag (-72) leaves the text empty, any
+            // other failure throws.
+            int rc = GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_EXTRA_TEXT, rsp_extraTxt);
+            if (rc != 0 && rc != -72)
+                throw new CommonCADWrapperEx("LastTMSconnect: Resp.Data: Extra txt tag failed\n: " + rc);
             return rsp_extraTxt;
         }
 

@@ -75,13 +75,13 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         }
 
         /// <summary>
-        /// Any value GetIntTag returns is stored without a check, so a negative return code ends up
-        /// in amount.
+        /// Mandatory tag: a negative return code, the tag missing included, throws.
         /// </summary>
         private void setAmount()
         {
             amount = GpePosLib.GetIntTag(prmTree,
                 GpeRootTags.RTAG_AMT);
+            checkPositive(amount, "Payment:Rsp: Amount tag failed\n");
         }
 
         /// <summary>
@@ -312,16 +312,16 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
             return rsp_codePage;
         }
         /// <summary>
-        /// A debug dump that includes the full PAN and the token. getResponseCode is called again
-        /// here instead of reading the cached respCode.
+        /// A debug dump with the PAN masked to its last four digits and the expiry date and token
+        /// hidden. getResponseCode is called again here instead of reading the cached respCode.
         /// </summary>
         public override String ToString()
         {
             String result = base.ToString();
             result += "Amount: " + getAmount() + "\n";
             result += "RespCode: " + getResponseCode() + "\n";
-            result += "PAN: " + getPan() + "\n";
-            result += "Expiry date: " + getExpiryDate() + "\n";
+            result += "PAN: " + masked(getPan(), 4) + "\n";
+            result += "Expiry date: " + masked(getExpiryDate(), 0) + "\n";
             result += "Card product: " + getCardName() + "\n";
             result += "AID: " + getAid() + "\n";
             result += "AuthCode: " + getAuthCode() + "\n";
@@ -329,7 +329,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
             result += "Sequence Number: " + getSequenceNumber() + "\n";
 
 
-            result += "Token: " + getToken() + "\n";
+            result += "Token: " + masked(getToken(), 0) + "\n";
 
             
 

@@ -95,8 +95,8 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         }
 
         /// <summary>
-        /// Here the amount is optional: -72 gives 0, unlike the purchase reply, which stores any
-        /// return value.
+        /// Here the amount is optional: -72 gives 0, unlike the purchase reply, where it is
+        /// mandatory.
         /// </summary>
         private void setAmount()
         {
@@ -322,8 +322,8 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         }
 
         /// <summary>
-        /// The field order differs from the purchase dump. The output includes the full PAN and
-        /// token, and it calls getResponseCode again.
+        /// The field order differs from the purchase dump. The PAN is masked to its last four
+        /// digits, the expiry date and token hidden, and it calls getResponseCode again.
         /// </summary>
         public override String ToString()
         {
@@ -335,9 +335,9 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
             result = result + "TrxId: " + getUniqueTrnId() + "\n";
             result = result + "Amount: " + getAmount() + "\n";
             result = result + "Tip Amount: " + getTipAmount() + "\n";
-            result = result + "PAN: " + getPan() + "\n";
-            result = result + "Expiry date: " + getExpiryDate() + "\n";
-            result = result + "Token: " + getToken() + "\n";
+            result = result + "PAN: " + masked(getPan(), 4) + "\n";
+            result = result + "Expiry date: " + masked(getExpiryDate(), 0) + "\n";
+            result = result + "Token: " + masked(getToken(), 0) + "\n";
             result = result + "AID: " + getAid() + "\n";
             result = result + "Card product: " + getCardName() + "\n";
             result = result + "Extra text: " + getExtraText() + "\n";

@@ -236,7 +236,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
             return rsp_codePage;
         }
         /// <summary>
-        /// The dump includes the full PAN and token, and it queries the response code again rather
+        /// The dump masks the PAN, expiry date and token, and it queries the response code again rather
         /// than using the cached value.
         /// </summary>
         public override String ToString()
@@ -247,11 +247,11 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
             result = result + "Sequence Number: " + getSequenceNumber() + "\n";
             result = result + "TrxId: " + getUniqueTrnId() + "\n";
             result = result + "Amount: " + getAmount() + "\n";
-            result = result + "PAN: " + getPan() + "\n";
-            result = result + "Expiry date: " + getExpiryDate() + "\n";
+            result = result + "PAN: " + masked(getPan(), 4) + "\n";
+            result = result + "Expiry date: " + masked(getExpiryDate(), 0) + "\n";
             result = result + "AID: " + getAid() + "\n";
             result = result + "Card product: " + getCardName() + "\n";
-            result = result + "Token: " + getToken() + "\n";
+            result = result + "Token: " + masked(getToken(), 0) + "\n";
             result = result + "Extra text: " + getExtraText() + "\n";
             result = result + "CodePage: " + getCodePage() + "\n";
             return result;

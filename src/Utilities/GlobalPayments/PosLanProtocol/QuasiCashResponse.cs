@@ -203,14 +203,14 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
             string OutPuthString = base.ToString();
             OutPuthString += "Tip Amount: " + getTipAmount().ToString() + "\n";
             OutPuthString += "RespCode: " + getResponseCode().ToString() + "\n";
-            OutPuthString += "PAN: " + getPan()?.ToString() + "\n";
-            OutPuthString += "Expiry date: " + getExpiryDate()?.ToString() + "\n";
+            OutPuthString += "PAN: " + masked(getPan(), 4) + "\n";
+            OutPuthString += "Expiry date: " + masked(getExpiryDate(), 0) + "\n";
             OutPuthString += "Card product: " + getCardName()?.ToString() + "\n";
             OutPuthString += "AID: " + getAid()?.ToString() + "\n";
             OutPuthString += "AuthCode: " + getAuthCode()?.ToString() + "\n";
             OutPuthString += "TrxId: " + getUniqueTrnId()?.ToString() + "\n";
             OutPuthString += "Sequence Number: " + getSequenceNumber()?.ToString() + "\n";
-            OutPuthString += "Token: " + getToken()?.ToString() + "\n";
+            OutPuthString += "Token: " + masked(getToken(), 0) + "\n";
             OutPuthString += "Extra text: " + getExtraText()?.ToString() + "\n";
             OutPuthString += "CodePage: " + getCodePage()?.ToString() + "\n";
             return OutPuthString;

@@ -85,7 +85,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         public override string ToString()
         {
             string OutPuthString = base.ToString();
-            OutPuthString += "PAN: " + getPan()?.ToString() + "\n";
+            OutPuthString += "PAN: " + masked(getPan(), 4) + "\n";
             OutPuthString += "AuthCode: " + getAuthCode()?.ToString() + "\n";
             OutPuthString += "TrxId: " + getUniqueTrnId()?.ToString() + "\n";
             return OutPuthString;

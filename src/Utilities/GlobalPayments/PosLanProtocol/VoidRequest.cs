@@ -11,8 +11,8 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         public VoidRequest(int rootId, int inAmt, int inAmtCB, int inCurrency, string inMultiID, string inApprovalCode) : base(rootId, 0, GpeTrxClass.GPE_TRX_VOID_CID)
         {
             checkNotNull(inAmt, "Void:Req: Amount is mandatory.\n");
-            // A null approval code throws here from the Length access, before the check runs.
-            checkNotNull(inApprovalCode.Length, "Void:Req: Approval code is mandatory.\n");
+            // A null or empty approval code fails this check.
+            checkNotNull(inApprovalCode?.Length ?? 0, "Void:Req: Approval code is mandatory.\n");
             checkNull(GpePosLib.AddIntTag(prmTree, GpeRootTags.RTAG_AMT, inAmt), "Void: Add amount TAG failed.\n");
             checkNull(GpePosLib.AddStringTag(prmTree, GpeRootTags.RTAG_AUTH_CODE, inApprovalCode), "Void: Add approval coda TAG failed.\n");
 
