@@ -157,9 +157,10 @@ namespace DormeMex
         {
             string knownHosts = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".ssh", "known_hosts");
             string name = port == 22 ? host : "[" + host + "]:" + port;
+            string key = Convert.ToBase64String(hostKey);
             return File.Exists(knownHosts) && File.ReadLines(knownHosts)
                 .Select(line => line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
-                .Any(fields => fields.Length >= 3 && fields[0].Split(',').Contains(name) && fields[2] == Convert.ToBase64String(hostKey));
+                .Any(fields => fields.Length >= 3 && fields[0].Split(',').Contains(name) && fields[2] == key);
         }
         public string listFunctions()
         {
