@@ -203,7 +203,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
             int rootId = GpePosLib.CreatePrmTree(GpeTrxClass.GPE_TRX_PREAUTH_CID);
             EmptyTrx.checkPositive(rootId, "Creation Root Tree Failed\n");
 
-            Utilitie.GlobalPayments.PosLanProtocol.PreauthorisationReqest preauth = new Utilitie.GlobalPayments.PosLanProtocol.PreauthorisationReqest(rootId, amount, currency, variableSymbol,
+            PreauthorisationRequest preauth = new PreauthorisationRequest(rootId, amount, currency, variableSymbol,
                 specificSymbol, constantSymbol, refNr, clientID, multiID);
 
             EmptyTrx.checkNull(GpePosLib.RunTransaction(GpeTrxClass.GPE_TRX_PREAUTH_CID, rootId), "Preauthorisation: transaction process failed\n");

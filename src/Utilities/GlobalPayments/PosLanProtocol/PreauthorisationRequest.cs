@@ -1,14 +1,12 @@
-using DormeMex.Utilities.GlobalPayments.PosLanProtocol;
-
-namespace DormeMex.Utilitie.GlobalPayments.PosLanProtocol
+namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
 {
     /// <summary>
     /// Builds the input tree of a preauthorisation. Only the amount is required; every other field
     /// is sent only when it is non-zero or non-empty.
     /// </summary>
-    class PreauthorisationReqest : EmptyTrx
+    class PreauthorisationRequest : EmptyTrx
     {
-        public PreauthorisationReqest(int rootId, int inAmt, int inCurrency, int inVariableSymbol, int inSpecificSymbol, int inConstantSymbol, string inReferenceNr, int inClientID, string inMultiID)
+        public PreauthorisationRequest(int rootId, int inAmt, int inCurrency, int inVariableSymbol, int inSpecificSymbol, int inConstantSymbol, string inReferenceNr, int inClientID, string inMultiID)
             : base(rootId, EMPTY_IN, GpeTrxClass.GPE_TRX_PREAUTH_CID)
         {
 
