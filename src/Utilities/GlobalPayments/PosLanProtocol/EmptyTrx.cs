@@ -19,8 +19,8 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         /// Capacities are buffer sizes handed to GetStringTag, which fills these builders in place.
         /// Repeated calls return the same instance.
         /// </summary>
-        private StringBuilder tid = new StringBuilder(9);
-        private StringBuilder timestamp = new StringBuilder(13);
+        private StringBuilder tid = new StringBuilder(GpeTagLength.TERMINAL_ID);
+        private StringBuilder timestamp = new StringBuilder(GpeTagLength.TIMESTAMP);
 
         /// <summary>
         /// Holds 50 until getResponseCode runs. The approval checks read this cached value, so they
@@ -91,7 +91,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         public bool isTrxApporoved()
         {
             // Codes 0 to 10 count as approved, and 10 also counts as partial approval.
-            if (respCode <= 10 && respCode >= 0)
+            if (respCode <= CADLib.CAD_RC_10 && respCode >= CADLib.CAD_RC_OK)
                 return true;
             else
                 return false;
@@ -99,7 +99,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
 
         public bool isTrxPartialApporoved()
         {
-            if (respCode == 10)
+            if (respCode == CADLib.CAD_RC_10)
                 return true;
             else
                 return false;

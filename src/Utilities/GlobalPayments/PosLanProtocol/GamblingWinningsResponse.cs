@@ -28,7 +28,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         /// </summary>
         private int respCode = 50;
 
-        public GamblingWinningsResponse(int rootId) : base(rootId, 1 /* handover */, GpeTrxClass.GPE_TRX_GAMBLING_WINNINGS)
+        public GamblingWinningsResponse(int rootId) : base(rootId, EMPTY_OUT, GpeTrxClass.GPE_TRX_GAMBLING_WINNINGS)
         {
             respCode = getResponseCode();
             // Fields are read only when the response code lies between CAD_RC_OK and CAD_RC_10.

@@ -6,7 +6,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         /// The 0 marks this as an outgoing request with no hand-over. Only the transaction class is
         /// sent.
         /// </summary>
-        public HostHandshakeRequest(int rootId) : base(rootId, 0 /* no hand-over*/, GpeTrxClass.GPE_TRX_HOST_HANDSHAKE) { 
+        public HostHandshakeRequest(int rootId) : base(rootId, EMPTY_IN, GpeTrxClass.GPE_TRX_HOST_HANDSHAKE) { 
         }
     };
 }

@@ -7,7 +7,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         /// <summary>
         /// The 1 marks a hand-over response. Only the response code is read.
         /// </summary>
-        public HostHandshakeResponse(int rootId) : base(rootId, 1 /* handover */, GpeTrxClass.GPE_TRX_HOST_HANDSHAKE) {
+        public HostHandshakeResponse(int rootId) : base(rootId, EMPTY_OUT, GpeTrxClass.GPE_TRX_HOST_HANDSHAKE) {
             respCode = getResponseCode();
         }
 

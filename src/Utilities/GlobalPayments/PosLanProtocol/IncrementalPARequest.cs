@@ -7,7 +7,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
     internal class IncrementalPARequest : EmptyTrx
     {
         public IncrementalPARequest(int rootId, int inAmt, string inTID, string inLastFourDigits, string inSequenceNumber, string inDate, string inMultiID) :
-            base(rootId, 0 /* first request */, GpeTrxClass.GPE_TRX_INC_PREAUTH_CID)
+            base(rootId, EMPTY_IN, GpeTrxClass.GPE_TRX_INC_PREAUTH_CID)
         {
             // Runs before any tag is added, so a rejected amount leaves the tree without an amount
             // tag.

@@ -24,7 +24,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
 
         private int respCode = 50;
 
-        public IncrementalPAResponse(int rootId): base(rootId, 1 /* handover */, GpeTrxClass.GPE_TRX_INC_PREAUTH_CID)
+        public IncrementalPAResponse(int rootId): base(rootId, EMPTY_OUT, GpeTrxClass.GPE_TRX_INC_PREAUTH_CID)
         {
             respCode = getResponseCode();
             // The same response-code window as the other responses applies. Outside it, every

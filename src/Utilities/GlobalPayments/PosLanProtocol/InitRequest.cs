@@ -5,6 +5,6 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         /// <summary>
         /// Initialisation request with no hand-over, so only the class is sent.
         /// </summary>
-        public InitRequest(int rootId) : base(rootId, 0, GpeTrxClass.GPE_TRX_INIT) { }
+        public InitRequest(int rootId) : base(rootId, EMPTY_IN, GpeTrxClass.GPE_TRX_INIT) { }
     };
 }

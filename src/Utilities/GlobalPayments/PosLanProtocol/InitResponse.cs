@@ -7,7 +7,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         /// <summary>
         /// Only the response code is read. The base ToString supplies the output.
         /// </summary>
-        public InitResponse(int rootId) : base(rootId, 1 /* handover */, GpeTrxClass.GPE_TRX_INIT)
+        public InitResponse(int rootId) : base(rootId, EMPTY_OUT, GpeTrxClass.GPE_TRX_INIT)
         {
             respCode = getResponseCode();
         }

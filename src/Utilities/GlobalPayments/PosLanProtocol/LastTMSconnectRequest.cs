@@ -5,6 +5,6 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         /// <summary>
         /// Carries no fields besides the transaction class.
         /// </summary>
-        public LastTMSconnectRequest(int rootId) : base(rootId, 0 /* first request */, GpeTrxClass.GPE_TRX_LAST_TMS_CONNECT) { }
+        public LastTMSconnectRequest(int rootId) : base(rootId, EMPTY_IN, GpeTrxClass.GPE_TRX_LAST_TMS_CONNECT) { }
     };
 }

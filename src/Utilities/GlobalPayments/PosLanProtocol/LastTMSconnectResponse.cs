@@ -11,7 +11,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         /// <summary>
         /// Extra text is read whatever the response code is.
         /// </summary>
-        public LastTMSconnectResponse(int rootId) : base(rootId, 1 /* handover */, GpeTrxClass.GPE_TRX_LAST_TMS_CONNECT)
+        public LastTMSconnectResponse(int rootId) : base(rootId, EMPTY_OUT, GpeTrxClass.GPE_TRX_LAST_TMS_CONNECT)
         {
             respCode = getResponseCode();
                 setExtraTxt();
@@ -29,7 +29,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
             // This getter reads the tag again; an absent tag (-72) leaves the text empty, any
             // other failure throws.
             int rc = GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_EXTRA_TEXT, rsp_extraTxt);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
                 throw new CommonCADWrapperEx("LastTMSconnect: Resp.Data: Extra txt tag failed\n: " + rc);
             return rsp_extraTxt;
         }

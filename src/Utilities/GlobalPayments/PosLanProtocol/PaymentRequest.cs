@@ -8,7 +8,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
     {
        
         public PaymentRequest(int rootId, int inAmt, int inAmountMealVoucher, int inAmtCb, int inTipAmount, int inCurrency, int inVariableSymbol, int inSpecificSymbol,
-            int inConstantSymbol, string inReferenceNr, string inInvoiceNr, int inClientID, string inMultiID) : base(rootId, 0, GpeTrxClass.GPE_TRX_PURCHASE_CB_CID)
+            int inConstantSymbol, string inReferenceNr, string inInvoiceNr, int inClientID, string inMultiID) : base(rootId, EMPTY_IN, GpeTrxClass.GPE_TRX_PURCHASE_CB_CID)
         {
             // Amount and cashback amount are checked before any tag is added.
             checkNotNull(inAmt, "Payment:Req: Amount is mandatory\n");
@@ -84,7 +84,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         /// Plain purchase request. It has no cashback parameter and uses the purchase class.
         /// </summary>
         public PaymentRequest(int rootId, int inAmt, int inAmountMealVoucher, int inTipAmount, int inCurrency, int inVariableSymbol, int inSpecificSymbol,
-            int inConstantSymbol, string inReferenceNr, string inInvoiceNr, int inClientID, string inMultiID) : base(rootId, 0, GpeTrxClass.GPE_TRX_PURCHASE_CID)
+            int inConstantSymbol, string inReferenceNr, string inInvoiceNr, int inClientID, string inMultiID) : base(rootId, EMPTY_IN, GpeTrxClass.GPE_TRX_PURCHASE_CID)
         {
             checkNotNull(inAmt, "Payment:Req: Amount is mandatory\n");
             checkNull(GpePosLib.AddIntTag(prmTree, GpeRootTags.RTAG_AMT, inAmt), "Payment: Add amount TAG failed\n");

@@ -35,7 +35,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         private int respCode = 50;
 
         public PaymentResponse(int rootId)
-               : base(rootId, 1,
+               : base(rootId, EMPTY_OUT,
                GpeTrxClass.GPE_TRX_PURCHASE_CID)
         {
             // The response code must be read first, because it decides whether any other tag is
@@ -43,7 +43,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
             respCode = getResponseCode();
             // Both ends of the range are inclusive: codes 0 through 10 lead to parsing, and
             // negative codes or codes of 11 and above do not.
-            if ((respCode <= 10) && (respCode >= 0))
+            if ((respCode <= CADLib.CAD_RC_10) && (respCode >= CADLib.CAD_RC_OK))
             {
                 // These run in order and any of them may throw CommonCADWrapperEx. A throw stops
                 // the constructor, so the later fields are never filled.
@@ -96,7 +96,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
             {
                 tipAmount = rc;
             }
-            else if(rc == -72)
+            else if(rc == CADLib.CAD_TAG_NOT_FOUND)
             {
                 tipAmount = 0;
                 return;
@@ -126,7 +126,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         {
             int rc = GpePosLib.GetStringTag(prmTree,
                     GpeRootTags.RTAG_AID, rsp_aid);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx(
                         "Payment:Rsp: AID tag failed\n");
@@ -148,7 +148,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         {
             int rc = GpePosLib.GetStringTag(prmTree,
                     GpeRootTags.RTAG_EXPIRDATE, rsp_expdate);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx(
                         "Payment:Rsp: Expiry date tag failed\n");
@@ -178,7 +178,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         {
             int rc = GpePosLib.GetStringTag(prmTree,
                     GpeRootTags.RTAG_SQNO, rsp_seqNr);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx(
                         "Payment:Rsp: seqNr tag failed\n");
@@ -188,7 +188,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         {
             int rc = GpePosLib.GetStringTag(prmTree,
                    GpeRootTags.RTAG_TOKEN, rsp_token);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx(
                         "Payment:Rsp: Token tag failed\n");
@@ -199,7 +199,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         {
             int rc = GpePosLib.GetStringTag(prmTree,
                  GpeRootTags.RTAG_SEQ_NUM, rsp_sequenceNum);
-            if(rc != 0 && rc != -72)
+            if(rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx("Payment:Rsp: Sequence number tag failed\n");
             }
@@ -217,7 +217,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
             {
                 rsp_mealVoucherAmt = rc;
             }
-            else if(rc == -72)
+            else if(rc == CADLib.CAD_TAG_NOT_FOUND)
             {
                 rsp_mealVoucherAmt = 0;
                 return;
@@ -234,7 +234,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         private void setCodePage()
         {
             int rc = GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_CODEPAGE, rsp_codePage);
-            if(rc != 0 && rc != -72)
+            if(rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx("Payment:Rsp: Codepage tag failed\n");
             }
@@ -243,7 +243,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         private void setExtraText()
         {
             int rc = GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_EXTRA_TEXT, rsp_extraText);
-            if(rc != 0 && rc != -72)
+            if(rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx("Payment:Rsp: Extra text tag failed\n");
             }

@@ -9,7 +9,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
     {
         public PreauthCompletionRequest(int rootId, bool isEM, int inAmt, int inTipAmount, int inCurrency, string inTID, string inLastFourDigits, string inDate,
                                         string inSequenceNumber, string inApprovalCode, int inVariableSymbol, int inSpecificSymbol, int inConstantSymbol,
-                                        string inReferenceNr, string inInvoiceNr, int inClientID, string inMultiID) : base(rootId, 0, ((isEM) ? GpeTrxClass.GPE_TRX_PRE_COMPL_EM_CID : GpeTrxClass.GPE_TRX_PRE_COMPL_FORCED_CID))
+                                        string inReferenceNr, string inInvoiceNr, int inClientID, string inMultiID) : base(rootId, EMPTY_IN, ((isEM) ? GpeTrxClass.GPE_TRX_PRE_COMPL_EM_CID : GpeTrxClass.GPE_TRX_PRE_COMPL_FORCED_CID))
         {
             // The amount is the only mandatory value, and it is added before any optional tag.
             checkNotNull(inAmt, "Preauthorisation Completion:Req: Amount is mandatory\n");

@@ -32,11 +32,11 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         /// Forced completion: this reads the AID but not the currency, so getCurrency stays 0.
         /// </summary>
         public PreauthCompletionResponse(int rootId)
-            : base(rootId, 1, GpeTrxClass.GPE_TRX_PRE_COMPL_FORCED_CID)
+            : base(rootId, EMPTY_OUT, GpeTrxClass.GPE_TRX_PRE_COMPL_FORCED_CID)
         {
             // The response code gates all field parsing. Codes outside 0..10 return with defaults.
             respCode = getResponseCode();
-            if ((respCode <= 10) && (respCode >= 0))
+            if ((respCode <= CADLib.CAD_RC_10) && (respCode >= CADLib.CAD_RC_OK))
             {
                 setAmount();
                 setTipAmount();
@@ -64,10 +64,10 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         /// The int argument only selects this overload and is never read. This path reads the
         /// currency but not the AID, so getAid stays empty.
         /// </summary>
-        public PreauthCompletionResponse(int rootId, int dummy) : base(rootId, 1, GpeTrxClass.GPE_TRX_PRE_COMPL_EM_CID)
+        public PreauthCompletionResponse(int rootId, int dummy) : base(rootId, EMPTY_OUT, GpeTrxClass.GPE_TRX_PRE_COMPL_EM_CID)
         {
             respCode = getResponseCode();
-            if ((respCode <= 10) && (respCode >= 0))
+            if ((respCode <= CADLib.CAD_RC_10) && (respCode >= CADLib.CAD_RC_OK))
             {
                 setAmount();
                 setTipAmount();
@@ -106,7 +106,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
             {
                 amount = rc;
             }
-            else if (rc == -72)
+            else if (rc == CADLib.CAD_TAG_NOT_FOUND)
             {
                 amount = 0;
                 return;
@@ -126,7 +126,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
             {
                 tipAmount = rc;
             }
-            else if (rc == -72)
+            else if (rc == CADLib.CAD_TAG_NOT_FOUND)
             {
                 tipAmount = 0;
                 return;
@@ -149,7 +149,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
             {
                 currency = rc;
             }
-            else if (rc == -72)
+            else if (rc == CADLib.CAD_TAG_NOT_FOUND)
             {
                 currency = 0;
                 return;
@@ -186,7 +186,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         {
             int rc = GpePosLib.GetStringTag(prmTree,
                         GpeRootTags.RTAG_EXPIRDATE, rsp_expdate);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx(
                         "PreAuthorisation Completion:Rsp: Expiry date tag failed\n");
@@ -196,7 +196,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         {
             int rc = GpePosLib.GetStringTag(prmTree,
                    GpeRootTags.RTAG_TOKEN, rsp_token);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx(
                         "PreAuthorisation Completion:Rsp: Token tag failed\n");
@@ -219,7 +219,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         {
             int rc = GpePosLib.GetStringTag(prmTree,
                     GpeRootTags.RTAG_AID, rsp_aid);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx("PreAuthorisation Completion:Rsp: AID tag failed\n");
             }
@@ -228,7 +228,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         private void setCodePage()
         {
             int rc = GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_CODEPAGE, rsp_codePage);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx("PreAuthorisation Completion:Rsp: Codepage tag failed\n");
             }
@@ -241,7 +241,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         {
             int rc = GpePosLib.GetStringTag(prmTree,
                 GpeRootTags.RTAG_SEQ_NUM, rsp_sequenceNum);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx("PreAuthorisation Completion:Rsp: Sequence number tag failed\n");
             }
@@ -259,7 +259,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         private void setExtraText()
         {
             int rc = GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_EXTRA_TEXT, rsp_extraText);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx("PreAuthorisation Completion:Rsp: Extra text tag failed\n");
             }

@@ -27,12 +27,12 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         private int respCode = 50;
 
         public PreauthorisationResponse(int rootId)
-            : base(rootId, 1,
+            : base(rootId, EMPTY_OUT,
             GpeTrxClass.GPE_TRX_PREAUTH_CID)
         {
             // Read first, because the range check below decides whether any tag is parsed.
             respCode = getResponseCode();
-            if ((respCode <= 10) && (respCode >= 0))
+            if ((respCode <= CADLib.CAD_RC_10) && (respCode >= CADLib.CAD_RC_OK))
             {
                 // A throw from any setter stops the sequence, so the fields after it stay at their
                 // defaults.
@@ -70,7 +70,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
             {
                 amount = rc;
             }
-            else if(rc == -72)
+            else if(rc == CADLib.CAD_TAG_NOT_FOUND)
             {
                 amount = 0;
                 return;
@@ -96,7 +96,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         {
             int rc = GpePosLib.GetStringTag(prmTree,
                    GpeRootTags.RTAG_SEQ_NUM, rsp_sequenceNum);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx("PreAuthorisation:Rsp: Sequence number tag failed\n");
             }
@@ -115,7 +115,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         {
             int rc = GpePosLib.GetStringTag(prmTree,
                         GpeRootTags.RTAG_EXPIRDATE, rsp_expdate);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx(
                         "PreAuthorisation:Rsp: Expiry date tag failed\n");
@@ -128,7 +128,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         {
             int rc = GpePosLib.GetStringTag(prmTree,
                     GpeRootTags.RTAG_AID, rsp_aid);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx(
                         "PreAuthorisation:Rsp: AID tag failed\n");
@@ -150,7 +150,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         {
             int rc = GpePosLib.GetStringTag(prmTree,
                    GpeRootTags.RTAG_TOKEN, rsp_token);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx("PreAuthorisation:Rsp: Token tag failed\n");
             }
@@ -172,7 +172,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         private void setExtraText()
         {
             int rc = GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_EXTRA_TEXT, rsp_extraText);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx("PreAuthorisation:Rsp: Extra text tag failed\n");
             }
@@ -183,7 +183,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         private void setCodePage()
         {
             int rc = GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_CODEPAGE, rsp_codePage);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx("PreAuthorisation:Rsp: Codepage tag failed\n");
             }

@@ -5,7 +5,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
     /// </summary>
     class QuasiCashRequest : EmptyTrx
     {
-        public QuasiCashRequest(int rootId, int inAmt, int inTipAmount, int inCurrency, string inReferenceNr, int inClientID, string inMultiID) : base(rootId, 0, GpeTrxClass.GPE_TRX_QUASICASH)
+        public QuasiCashRequest(int rootId, int inAmt, int inTipAmount, int inCurrency, string inReferenceNr, int inClientID, string inMultiID) : base(rootId, EMPTY_IN, GpeTrxClass.GPE_TRX_QUASICASH)
         {
             // The amount is checked and added before any optional tag.
             checkNotNull(inAmt, "QuasiCash:Req: Amount is mandatory\n");

@@ -27,12 +27,12 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         /// </summary>
         int respCode = 50; // request has not been processed yet
 
-        public QuasiCashResponse(int rootId) : base(rootId, 1, GpeTrxClass.GPE_TRX_QUASICASH)
+        public QuasiCashResponse(int rootId) : base(rootId, EMPTY_OUT, GpeTrxClass.GPE_TRX_QUASICASH)
         {
             respCode = getResponseCode();
             // Codes outside 0 to 10 return before any tag is read, so tip stays 0 and all strings
             // empty.
-            if (respCode > 10 || respCode < 0) return;
+            if (respCode > CADLib.CAD_RC_10 || respCode < CADLib.CAD_RC_OK) return;
             setTipAmount();
             setAuthCode();
             setAid();
@@ -60,7 +60,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
                 tipAmount = rc;
                 return;
             }
-            if (rc == -72)
+            if (rc == CADLib.CAD_TAG_NOT_FOUND)
             {
                 tipAmount = 0;          // tag not found
             }
@@ -82,7 +82,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         {
             // Optional tag: 0 and -72 pass, other codes throw.
             int rc = GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_AID, rsp_aid);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
                 throw new CommonCADWrapperEx("QuasiCash:Rsp: AID tag failed\n");
         }
         private void setPan()
@@ -93,7 +93,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         private void setExpiryDate()
         {
             int rc = GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_EXPIRDATE, rsp_expdate);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx("QuasiCash:Rsp: Expiry date tag failed\n");
             }
@@ -110,7 +110,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         private void setToken()
         {
             int rc = GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_TOKEN, rsp_token);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx("QuasiCash:Rsp: Token tag failed\n");
             }
@@ -119,7 +119,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         private void setSequenceNum()
         {
             int rc = GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_SEQ_NUM, rsp_sequenceNum);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx("QuasiCash:Rsp: Sequence number tag failed\n");
             }
@@ -127,7 +127,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         private void setCodePage()
         {
             int rc = GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_CODEPAGE, rsp_codePage);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx("QuasiCash:Rsp: Codepage tag failed\n");
             }
@@ -135,7 +135,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         private void setExtraText()
         {
             int rc = GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_EXTRA_TEXT, rsp_extraText);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx("QuasiCash:Rsp: Extra text tag failed\n");
             }

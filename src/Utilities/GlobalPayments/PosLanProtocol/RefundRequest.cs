@@ -8,7 +8,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
     internal class RefundRequest : EmptyTrx
     {
         public RefundRequest(int rootId, int inAmt, int inCurrency, int inVariableSymbol, int inSpecificSymbol, int inConstantSymbol, string inReferenceNr,
-                            string inInvoiceNr, int inClientID, string inMultiID) : base(rootId, 0, GpeTrxClass.GPE_TRX_REFUND_CID)
+                            string inInvoiceNr, int inClientID, string inMultiID) : base(rootId, EMPTY_IN, GpeTrxClass.GPE_TRX_REFUND_CID)
         {
             checkNotNull(inAmt, "Refund:Req: Amount is mandatory\n");
             checkNull(GpePosLib.AddIntTag(prmTree, GpeRootTags.RTAG_AMT, inAmt), "Refund: Add amount TAG failed\n");

@@ -22,11 +22,11 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         StringBuilder rsp_codePage = new StringBuilder(GpeTagLength.CODEPAGE);
         StringBuilder rsp_extraText = new StringBuilder(GpeTagLength.EXTRA_TEXT);
         int respCode = 50;
-        public RefundResponse(int rootId) : base(rootId, 1, GpeTrxClass.GPE_TRX_REFUND_CID)
+        public RefundResponse(int rootId) : base(rootId, EMPTY_OUT, GpeTrxClass.GPE_TRX_REFUND_CID)
         {
             // Codes outside 0 to 10 stop parsing here, leaving every field empty.
             respCode = getResponseCode();
-            if (respCode > 10 || respCode < 0)
+            if (respCode > CADLib.CAD_RC_10 || respCode < CADLib.CAD_RC_OK)
             {
                 return;
             }
@@ -62,14 +62,14 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         {
             // -72 marks an absent tag and is accepted; any other non-zero result throws.
             int rc = GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_AID, rsp_aid);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
                 throw new CommonCADWrapperEx("Refund:Rsp: AID tag failed\n");
         }
 
         private void setExpiryDate()
         {
             int rc = GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_EXPIRDATE, rsp_expdate);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx("Refund:Rsp: Expiry date tag failed\n");
             }
@@ -88,13 +88,13 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         private void setSeqNr()
         {
             int rsp = GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_SQNO, rsp_seqNr);
-            if (rsp != 0 && rsp != -72)
+            if (rsp != CADLib.CAD_RC_OK && rsp != CADLib.CAD_TAG_NOT_FOUND)
                 throw new CommonCADWrapperEx("Refund:Rsp: seqNr tag failed\n");
         }
         private void setToken()
         {
             int rc = GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_TOKEN, rsp_token);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx("Refund:Rsp: Token tag failed\n");
             }
@@ -102,7 +102,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         private void setCodePage()
         {
             int rc = GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_CODEPAGE, rsp_codePage);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx("Refund:Rsp: Codepage tag failed\n");
             }
@@ -110,7 +110,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         private void setSequenceNum()
         {
             int rc = GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_SEQ_NUM, rsp_sequenceNum);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx("Refund:Rsp: Sequence number tag failed\n");
             }
@@ -118,7 +118,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         private void setExtraText()
         {
             int rc = GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_EXTRA_TEXT, rsp_extraText);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx("Payment:Rsp: Extra text tag failed\n");
             }

@@ -7,7 +7,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
     /// </summary>
     internal class RlmRequest : EmptyTrx
     {
-        public RlmRequest(int rootId, string idOfTrans) : base(rootId, 0, GpeTrxClass.GPE_TRX_RLM_CID)
+        public RlmRequest(int rootId, string idOfTrans) : base(rootId, EMPTY_IN, GpeTrxClass.GPE_TRX_RLM_CID)
         {
             if (idOfTrans != null && idOfTrans.Length > 0)
                 checkNull(GpePosLib.AddStringTag(prmTree, GpeRootTags.RTAG_TRXNO, idOfTrans), "Rlm:Req:: Add id of transaction TAG failed\n");

@@ -17,7 +17,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
 
         int respCode = 50;
 
-        public RlmResponse(int rootId) : base(rootId, 1, GpeTrxClass.GPE_TRX_RLM_CID)
+        public RlmResponse(int rootId) : base(rootId, EMPTY_OUT, GpeTrxClass.GPE_TRX_RLM_CID)
         {
             // Unlike the other replies, parsing is not gated on the response code.
             respCode = getResponseCode();

@@ -7,7 +7,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
     /// </summary>
     internal class SubTotalsRequest : EmptyTrx
     {
-        public SubTotalsRequest(int rootId) : base(rootId, 0, GpeTrxClass.GPE_TRX_SUB_TOTALS)
+        public SubTotalsRequest(int rootId) : base(rootId, EMPTY_IN, GpeTrxClass.GPE_TRX_SUB_TOTALS)
         {
         }
     }

@@ -7,7 +7,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
     /// </summary>
     public class SubTotalsResponse : EmptyTrx
     {
-        public SubTotalsResponse(int rootId) : base(rootId, 1, GpeTrxClass.GPE_TRX_SUB_TOTALS)
+        public SubTotalsResponse(int rootId) : base(rootId, EMPTY_OUT, GpeTrxClass.GPE_TRX_SUB_TOTALS)
         {
         }
         #region public members

@@ -7,7 +7,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
     /// </summary>
     internal class TMSconnectRequest : EmptyTrx
     {
-        public TMSconnectRequest(int rootId) : base(rootId, 0, GpeTrxClass.GPE_TRX_TMS_CONNECT)
+        public TMSconnectRequest(int rootId) : base(rootId, EMPTY_IN, GpeTrxClass.GPE_TRX_TMS_CONNECT)
         {
         }
     }

@@ -7,7 +7,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
     /// </summary>
     public class TMSconnectResponse : EmptyTrx
     {
-        public TMSconnectResponse(int rootId) : base(rootId, 1, GpeTrxClass.GPE_TRX_TMS_CONNECT)
+        public TMSconnectResponse(int rootId) : base(rootId, EMPTY_OUT, GpeTrxClass.GPE_TRX_TMS_CONNECT)
         {
         }
         #region public members

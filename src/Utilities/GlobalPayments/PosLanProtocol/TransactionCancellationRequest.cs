@@ -8,7 +8,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
     /// </summary>
     internal class TransactionCancellationRequest : EmptyTrx
     {
-        public TransactionCancellationRequest(int rootId, int inAmt, string inTID, string inLastFourDigits, string inSequenceNumber, string inDate, string inMultiID) : base(rootId, 0, GpeTrxClass.GPE_TRX_TRAN_CAN_EM_CID)
+        public TransactionCancellationRequest(int rootId, int inAmt, string inTID, string inLastFourDigits, string inSequenceNumber, string inDate, string inMultiID) : base(rootId, EMPTY_IN, GpeTrxClass.GPE_TRX_TRAN_CAN_EM_CID)
         {
             // Amount is the only mandatory field; its tag is added before any optional ones.
             checkNotNull(inAmt, "Incremental Preauthorisation:Req: Amount is mandatory\n");

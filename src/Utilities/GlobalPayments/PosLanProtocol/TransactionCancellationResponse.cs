@@ -23,12 +23,12 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         /// </summary>
         int respCode = 50; // request has not been processed yet
 
-        public TransactionCancellationResponse(int rootId) : base(rootId, 1, GpeTrxClass.GPE_TRX_TRAN_CAN_EM_CID)
+        public TransactionCancellationResponse(int rootId) : base(rootId, EMPTY_OUT, GpeTrxClass.GPE_TRX_TRAN_CAN_EM_CID)
         {
             respCode = getResponseCode();
             // Response codes outside 0 to 10 skip all tag parsing, so every getter then returns an
             // empty builder and currency stays 0.
-            if (respCode > 10 || respCode < 0) return;
+            if (respCode > CADLib.CAD_RC_10 || respCode < CADLib.CAD_RC_OK) return;
             setCurrency();
             setCardName();
             setSequenceNum();
@@ -49,7 +49,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
                 currency = rc;
                 return;
             }
-            if (rc == -72)
+            if (rc == CADLib.CAD_TAG_NOT_FOUND)
             {
                 currency = 0;          // tag not found
             }
@@ -66,7 +66,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         private void setCardName()
         {
             int rc = GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_CARD, rsp_cardName);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx("Incremental PreAuthorisation:Rsp: Card tag failed\n");
             }
@@ -75,7 +75,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         private void setSequenceNum()
         {
             int rc = GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_SEQ_NUM, rsp_sequenceNum);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx("Incremental PreAuthorisation:Rsp: Sequence number tag failed\n");
             }
@@ -84,7 +84,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         private void setUniqueTrnId()
         {
             int rc = GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_TRXNO, rsp_uniqueTrnId);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx("Incremental PreAuthorisation:Rsp: uniqueTrn tag failed\n");
             }
@@ -93,7 +93,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         private void setCodePage()
         {
             int rc = GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_CODEPAGE, rsp_codePage);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx("Incremental PreAuthorisation:Rsp: Codepage tag failed\n");
             }
@@ -102,7 +102,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         private void setExtraText()
         {
             int rc = GpePosLib.GetStringTag(prmTree, GpeRootTags.RTAG_EXTRA_TEXT, rsp_extraText);
-            if (rc != 0 && rc != -72)
+            if (rc != CADLib.CAD_RC_OK && rc != CADLib.CAD_TAG_NOT_FOUND)
             {
                 throw new CommonCADWrapperEx("Incremental PreAuthorisation:Rsp: Extra text tag failed\n");
             }

@@ -8,7 +8,7 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
     /// </summary>
     internal class VoidRequest : EmptyTrx
     {
-        public VoidRequest(int rootId, int inAmt, int inAmtCB, int inCurrency, string inMultiID, string inApprovalCode) : base(rootId, 0, GpeTrxClass.GPE_TRX_VOID_CID)
+        public VoidRequest(int rootId, int inAmt, int inAmtCB, int inCurrency, string inMultiID, string inApprovalCode) : base(rootId, EMPTY_IN, GpeTrxClass.GPE_TRX_VOID_CID)
         {
             checkNotNull(inAmt, "Void:Req: Amount is mandatory.\n");
             // A null or empty approval code fails this check.

@@ -9,10 +9,10 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
     {
         int respCode = 50;
 
-        public VoidResponse(int rootId) : base(rootId, 1, GpeTrxClass.GPE_TRX_VOID_CID)
+        public VoidResponse(int rootId) : base(rootId, EMPTY_OUT, GpeTrxClass.GPE_TRX_VOID_CID)
         {
             respCode = getResponseCode();
-            if (respCode > 10 || respCode < 0)
+            if (respCode > CADLib.CAD_RC_10 || respCode < CADLib.CAD_RC_OK)
             {
                 return;
             }
