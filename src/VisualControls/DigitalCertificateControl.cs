@@ -13,11 +13,11 @@ namespace DormeMex.VisualControls
     {
         private CertificatDigital certificatDigital;
         private TextBlock numeLbl;
-        private TextBlock intervalLbl;
-        private TextBlock statusLbl;
+        private TextBlock emitentLbl;
+        private TextBlock expiraLbl;
         public Button butonRenunt;
-        private string color1 = "#E0EEFF";
-        private string color2 = "#FAFAFA";
+        private string colorPar = "#E0EEFF";
+        private string colorImpar = "#FAFAFA";
         private string hoverColor = "#ffffff";
         private bool par = false;
 
@@ -29,24 +29,19 @@ namespace DormeMex.VisualControls
             // Configurarea coloanelor
             ColumnDefinition columnDefinition = new ColumnDefinition();
             ColumnDefinition columnDefinition2 = new ColumnDefinition();
-            ColumnDefinition columnDefinition3 = new ColumnDefinition();
-            ColumnDefinition columnDefinition4 = new ColumnDefinition();
-            RowDefinition rowDefinition = new RowDefinition();
-            RowDefinition rowDefinition2 = new RowDefinition();
-            // Only the first and third definitions are added, giving an 8:2 star split. The other
-            // definitions stay unused.
+            // Two columns with an 8:2 star split.
             columnDefinition.Width = new GridLength(8, GridUnitType.Star);
-            columnDefinition3.Width = new GridLength(2, GridUnitType.Star);
+            columnDefinition2.Width = new GridLength(2, GridUnitType.Star);
 
             ColumnDefinitions.Add(columnDefinition);
-            ColumnDefinitions.Add(columnDefinition3);
+            ColumnDefinitions.Add(columnDefinition2);
 
             // par chooses between the two alternating background colors, and MouseLeave restores
             // the same one.
             if (this.par)
-                this.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString(color1));
+                this.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString(colorPar));
             else
-                this.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString(color2));
+                this.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString(colorImpar));
 
             this.MouseEnter += changeColorMouseEnter;
             this.MouseLeave += changeColorMouseLeave;
@@ -54,65 +49,63 @@ namespace DormeMex.VisualControls
             StackPanel stackPanel1 = new StackPanel();
 
             
-            // The field names say country, interval and status, but these panels actually show the
-            // subject, the issuer and the expiry time.
-            StackPanel countryPnl = new StackPanel();
-            countryPnl.Orientation = Orientation.Vertical;
-            Label countryLbl = new Label();
-            countryLbl.Content = "👤 Emis către: ";
-            TextBlock countryTxt = new TextBlock();
+            StackPanel subjectPnl = new StackPanel();
+            subjectPnl.Orientation = Orientation.Vertical;
+            Label subjectLbl = new Label();
+            subjectLbl.Content = "👤 Emis către: ";
+            TextBlock subjectTxt = new TextBlock();
 
-            countryTxt.VerticalAlignment = VerticalAlignment.Center;
-            countryTxt.TextWrapping = TextWrapping.WrapWithOverflow;
-            countryTxt.Text = certificatDigital.certificat.SubjectName.Name;
+            subjectTxt.VerticalAlignment = VerticalAlignment.Center;
+            subjectTxt.TextWrapping = TextWrapping.WrapWithOverflow;
+            subjectTxt.Text = certificatDigital.certificat.SubjectName.Name;
 
-            countryTxt.Margin = new Thickness(10, 0, 0, 0);
-            countryLbl.FontWeight = FontWeights.Bold;
+            subjectTxt.Margin = new Thickness(10, 0, 0, 0);
+            subjectLbl.FontWeight = FontWeights.Bold;
 
-            countryPnl.Children.Add(countryLbl);
-            countryPnl.Children.Add(countryTxt);
-            numeLbl = countryTxt;
+            subjectPnl.Children.Add(subjectLbl);
+            subjectPnl.Children.Add(subjectTxt);
+            numeLbl = subjectTxt;
 
-            StackPanel infoPnl = new StackPanel();
-            infoPnl.Orientation = Orientation.Vertical;
-            Label infoLbl = new Label();
-            infoLbl.Content = "💼 Emitent: ";
-            TextBlock infoTxt = new TextBlock();
+            StackPanel issuerPnl = new StackPanel();
+            issuerPnl.Orientation = Orientation.Vertical;
+            Label issuerLbl = new Label();
+            issuerLbl.Content = "💼 Emitent: ";
+            TextBlock issuerTxt = new TextBlock();
 
-            infoTxt.VerticalAlignment = VerticalAlignment.Center;
-            infoTxt.TextWrapping = TextWrapping.WrapWithOverflow;
-            infoTxt.Text = certificatDigital.certificat.IssuerName.Name;
+            issuerTxt.VerticalAlignment = VerticalAlignment.Center;
+            issuerTxt.TextWrapping = TextWrapping.WrapWithOverflow;
+            issuerTxt.Text = certificatDigital.certificat.IssuerName.Name;
 
-            infoTxt.Margin = new Thickness(10, 0, 0, 0);
-            infoLbl.FontWeight = FontWeights.Bold;
+            issuerTxt.Margin = new Thickness(10, 0, 0, 0);
+            issuerLbl.FontWeight = FontWeights.Bold;
 
-            intervalLbl = infoTxt;
+            emitentLbl = issuerTxt;
 
-            infoPnl.Children.Add(infoLbl);
-            infoPnl.Children.Add(infoTxt);
+            issuerPnl.Children.Add(issuerLbl);
+            issuerPnl.Children.Add(issuerTxt);
 
-            StackPanel statusPnl = new StackPanel();
-            statusPnl.Orientation = Orientation.Vertical;
-            Label statusLbl = new Label();
-            statusLbl.Content = "📅 Expiră la: ";
-            TextBlock statusTxt = new TextBlock();
+            StackPanel expiryPnl = new StackPanel();
+            expiryPnl.Orientation = Orientation.Vertical;
+            Label expiryLbl = new Label();
+            expiryLbl.Content = "📅 Expiră la: ";
+            TextBlock expiryTxt = new TextBlock();
 
-            statusTxt.VerticalAlignment = VerticalAlignment.Center;
-            statusTxt.TextWrapping = TextWrapping.WrapWithOverflow;
+            expiryTxt.VerticalAlignment = VerticalAlignment.Center;
+            expiryTxt.TextWrapping = TextWrapping.WrapWithOverflow;
             // The expiry time is formatted with the current culture.
-            statusTxt.Text = certificatDigital.certificat.NotAfter.ToString();
+            expiryTxt.Text = certificatDigital.certificat.NotAfter.ToString();
 
-            statusTxt.Margin = new Thickness(10, 0, 0, 0);
-            statusLbl.FontWeight = FontWeights.Bold;
+            expiryTxt.Margin = new Thickness(10, 0, 0, 0);
+            expiryLbl.FontWeight = FontWeights.Bold;
 
-            this.statusLbl = statusTxt;
+            expiraLbl = expiryTxt;
 
-            statusPnl.Children.Add(statusLbl);
-            statusPnl.Children.Add(statusTxt);
+            expiryPnl.Children.Add(expiryLbl);
+            expiryPnl.Children.Add(expiryTxt);
 
-            stackPanel1.Children.Add(countryPnl);
-            stackPanel1.Children.Add(infoPnl);
-            stackPanel1.Children.Add(statusPnl);
+            stackPanel1.Children.Add(subjectPnl);
+            stackPanel1.Children.Add(issuerPnl);
+            stackPanel1.Children.Add(expiryPnl);
             this.Children.Add(stackPanel1);
         }
 
@@ -128,11 +121,10 @@ namespace DormeMex.VisualControls
 
         private void changeColorMouseLeave(object sender, EventArgs e)
         {
-            var grid = (Grid)sender;
             if (par)
-                this.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString(color1));
+                this.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString(colorPar));
             else
-                this.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString(color2));
+                this.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString(colorImpar));
         }
 
         public CertificatDigital getCertificatDigital() {
