@@ -46,8 +46,8 @@ namespace DormeMex
                 httpBinding.Security.Message.ClientCredentialType = BasicHttpMessageCredentialType.Certificate;
                 httpBinding.Security.Mode = BasicHttpSecurityMode.Transport;
 
-                var endpointSslKeySigClient = new EndpointAddress(Uri);
-                ChannelManagerSoapClient channelManagerClient = new ChannelManagerSoapClient(httpBinding, endpointSslKeySigClient);
+                var endpointAddress = new EndpointAddress(Uri);
+                ChannelManagerSoapClient channelManagerClient = new ChannelManagerSoapClient(httpBinding, endpointAddress);
                 GetRoomsRequest getRoomsRequest = new GetRoomsRequest();
 
                 HotelCredentials hotelCredentials = new HotelCredentials();
@@ -99,11 +99,11 @@ namespace DormeMex
                 // MaxBufferSize must equal MaxReceivedMessageSize, so both are raised together.
                 // Methods that keep the defaults return the error string when a reply is larger.
                 httpBinding.MaxBufferSize = Int32.MaxValue;
-                httpBinding.MaxReceivedMessageSize = 2147483647;
-                httpBinding.MaxBufferPoolSize = 2147483647;
+                httpBinding.MaxReceivedMessageSize = Int32.MaxValue;
+                httpBinding.MaxBufferPoolSize = Int32.MaxValue;
 
-                var endpointSslKeySigClient = new EndpointAddress(Uri);
-                ChannelManagerSoapClient channelManagerClient = new ChannelManagerSoapClient(httpBinding, endpointSslKeySigClient);
+                var endpointAddress = new EndpointAddress(Uri);
+                ChannelManagerSoapClient channelManagerClient = new ChannelManagerSoapClient(httpBinding, endpointAddress);
                 var confirmOrdersRequest = new ConfirmOrdersRequest();
 
                 HotelCredentials hotelCredentials = new HotelCredentials();
@@ -213,8 +213,8 @@ namespace DormeMex
                 httpBinding.Security.Message.ClientCredentialType = BasicHttpMessageCredentialType.Certificate;
                 httpBinding.Security.Mode = BasicHttpSecurityMode.Transport;
 
-                var endpointSslKeySigClient = new EndpointAddress(Uri);
-                ChannelManagerSoapClient channelManagerClient = new ChannelManagerSoapClient(httpBinding, endpointSslKeySigClient);
+                var endpointAddress = new EndpointAddress(Uri);
+                ChannelManagerSoapClient channelManagerClient = new ChannelManagerSoapClient(httpBinding, endpointAddress);
                 GetRatePlansRequest getRatePlansRequest = new GetRatePlansRequest();
 
                 HotelCredentials hotelCredentials = new HotelCredentials();
@@ -254,8 +254,8 @@ namespace DormeMex
                 httpBinding.Security.Message.ClientCredentialType = BasicHttpMessageCredentialType.Certificate;
                 httpBinding.Security.Mode = BasicHttpSecurityMode.Transport;
 
-                var endpointSslKeySigClient = new EndpointAddress(Uri);
-                ChannelManagerSoapClient channelManagerClient = new ChannelManagerSoapClient(httpBinding, endpointSslKeySigClient);
+                var endpointAddress = new EndpointAddress(Uri);
+                ChannelManagerSoapClient channelManagerClient = new ChannelManagerSoapClient(httpBinding, endpointAddress);
                 GetPropertiesRequest getPropertiesRequest = new GetPropertiesRequest();
 
                 HotelCredentials hotelCredentials = new HotelCredentials();
@@ -295,8 +295,8 @@ namespace DormeMex
                 httpBinding.Security.Message.ClientCredentialType = BasicHttpMessageCredentialType.Certificate;
                 httpBinding.Security.Mode = BasicHttpSecurityMode.Transport;
 
-                var endpointSslKeySigClient = new EndpointAddress(Uri);
-                ChannelManagerSoapClient channelManagerClient = new ChannelManagerSoapClient(httpBinding, endpointSslKeySigClient);
+                var endpointAddress = new EndpointAddress(Uri);
+                ChannelManagerSoapClient channelManagerClient = new ChannelManagerSoapClient(httpBinding, endpointAddress);
                 GetPartnersRequest getPartnersRequest = new GetPartnersRequest();
 
                 HotelCredentials hotelCredentials = new HotelCredentials();
@@ -344,11 +344,11 @@ namespace DormeMex
                 httpBinding.ReceiveTimeout = new TimeSpan(0, 5, 0);
                 httpBinding.SendTimeout = new TimeSpan(0, 5, 0);
                 httpBinding.MaxBufferSize = Int32.MaxValue;
-                httpBinding.MaxReceivedMessageSize = 2147483647;
-                httpBinding.MaxBufferPoolSize = 2147483647;
+                httpBinding.MaxReceivedMessageSize = Int32.MaxValue;
+                httpBinding.MaxBufferPoolSize = Int32.MaxValue;
 
-                var endpointSslKeySigClient = new EndpointAddress(Uri);
-                ChannelManagerSoapClient channelManagerClient = new ChannelManagerSoapClient(httpBinding, endpointSslKeySigClient);
+                var endpointAddress = new EndpointAddress(Uri);
+                ChannelManagerSoapClient channelManagerClient = new ChannelManagerSoapClient(httpBinding, endpointAddress);
                 GetOrdersRequest getOrdersRequest = new GetOrdersRequest();
 
                 HotelCredentials hotelCredentials = new HotelCredentials();
@@ -421,8 +421,8 @@ namespace DormeMex
                 httpBinding.Security.Message.ClientCredentialType = BasicHttpMessageCredentialType.Certificate;
                 httpBinding.Security.Mode = BasicHttpSecurityMode.Transport;
 
-                var endpointSslKeySigClient = new EndpointAddress(Uri);
-                ChannelManagerSoapClient channelManagerClient = new ChannelManagerSoapClient(httpBinding, endpointSslKeySigClient);
+                var endpointAddress = new EndpointAddress(Uri);
+                ChannelManagerSoapClient channelManagerClient = new ChannelManagerSoapClient(httpBinding, endpointAddress);
                 var setRateRequest = new SetRateRequest();
 
                 HotelCredentials hotelCredentials = new HotelCredentials();
@@ -479,8 +479,8 @@ namespace DormeMex
                 httpBinding.Security.Message.ClientCredentialType = BasicHttpMessageCredentialType.Certificate;
                 httpBinding.Security.Mode = BasicHttpSecurityMode.Transport;
 
-                var endpointSslKeySigClient = new EndpointAddress(Uri);
-                ChannelManagerSoapClient channelManagerClient = new ChannelManagerSoapClient(httpBinding, endpointSslKeySigClient);
+                var endpointAddress = new EndpointAddress(Uri);
+                ChannelManagerSoapClient channelManagerClient = new ChannelManagerSoapClient(httpBinding, endpointAddress);
                 var setMultipleRatesRequest = new SetMultipleRatesRequest();
 
                 HotelCredentials hotelCredentials = new HotelCredentials();
@@ -596,8 +596,8 @@ namespace DormeMex
                 httpBinding.Security.Message.ClientCredentialType = BasicHttpMessageCredentialType.Certificate;
                 httpBinding.Security.Mode = BasicHttpSecurityMode.Transport;
 
-                var endpointSslKeySigClient = new EndpointAddress(Uri);
-                ChannelManagerSoapClient channelManagerClient = new ChannelManagerSoapClient(httpBinding, endpointSslKeySigClient);
+                var endpointAddress = new EndpointAddress(Uri);
+                ChannelManagerSoapClient channelManagerClient = new ChannelManagerSoapClient(httpBinding, endpointAddress);
 
                 GetMultipleRatesRequestStateRequest getMultipleRatesRequestStateRequest = new GetMultipleRatesRequestStateRequest();
 
