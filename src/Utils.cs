@@ -68,9 +68,7 @@ namespace DormeMex
                 XmlSerializer serializer = new XmlSerializer(response.GetType());
                 MemoryStream memoryStream = new MemoryStream();
                 serializer.Serialize(memoryStream, response);
-                string result = System.Text.Encoding.UTF8.GetString(memoryStream.ToArray());
-
-                return result;
+                return System.Text.Encoding.UTF8.GetString(memoryStream.ToArray());
             }
             catch (Exception e)
             {
@@ -119,8 +117,7 @@ namespace DormeMex
         {
             try
             {
-                string result = JsonConvert.SerializeObject(response);
-                return result;
+                return JsonConvert.SerializeObject(response);
             }
             catch (Exception e)
             {
@@ -136,8 +133,7 @@ namespace DormeMex
         {
             try
             {
-                object r1 = reqResLst[0];
-                return r1;
+                return reqResLst[0];
             }
             catch (Exception e)
             {
@@ -152,8 +148,7 @@ namespace DormeMex
         {
             try
             {
-                object r1 = reqResLst[1];
-                return r1;
+                return reqResLst[1];
             }
             catch (Exception e)
             {
@@ -174,7 +169,7 @@ namespace DormeMex
             {
                 if (Char.IsLetter(ch))
                 {
-                    int value = (int)ch - (int)'A';
+                    int value = ch - 'A';
                     index = (index == -1) ? value : ((index + 1) * 26) + value;
                 }
                 else
@@ -227,12 +222,12 @@ namespace DormeMex
 
                         foreach (Row row in workSheet.Descendants<Row>())
                         {
-                            StringBuilder springTxt = new StringBuilder();
+                            StringBuilder rowTxt = new StringBuilder();
                             int currentCellIndex = -1;
                             for (int i = 0; i < row.Descendants<Cell>().Count(); i++)
                             {
-                                Cell cell1 = row.Descendants<Cell>().ElementAt(i);
-                                int actualCellIndex = CellReferenceToIndex(cell1);
+                                Cell cell = row.Descendants<Cell>().ElementAt(i);
+                                int actualCellIndex = CellReferenceToIndex(cell);
 
                                 // Sparse rows omit empty cells. One empty field is added per
                                 // skipped column, so a jump from column 1 to column 4 adds two
@@ -241,16 +236,16 @@ namespace DormeMex
                                 {
                                     for (int j = 1; j < (actualCellIndex - currentCellIndex); j++)
                                     {
-                                        springTxt.Append(String.Format($"{{0}}{delimitator.ToString()}", ""));
+                                        rowTxt.Append(String.Format($"{{0}}{delimitator.ToString()}", ""));
                                     }
                                 }
                                 currentCellIndex = actualCellIndex;
-                                string value = GetCellValue(document, cell1);
-                                springTxt.Append(String.Format($"{{0}}{delimitator.ToString()}", value.Trim()));
+                                string value = GetCellValue(document, cell);
+                                rowTxt.Append(String.Format($"{{0}}{delimitator.ToString()}", value.Trim()));
                             }
                             // Trailing delimiters are trimmed, so empty cells at the end of a row
                             // disappear and rows can differ in field count.
-                            output.AppendLine(springTxt.ToString().TrimEnd(delimitator));
+                            output.AppendLine(rowTxt.ToString().TrimEnd(delimitator));
                         }
                     }
                 }
@@ -355,10 +350,9 @@ namespace DormeMex
         public static string extractXmlToCSV(XmlNode newNode, string nodename)
         {
             var stringBuilder = new StringBuilder();
-            int i;
             using (var ds = XmlToDataTable(newNode))
             {
-                for (i = 0; i < ds.Tables.Count; i++)
+                for (int i = 0; i < ds.Tables.Count; i++)
                 {
                     System.Data.DataTable table = ds.Tables[i];
 
@@ -375,8 +369,7 @@ namespace DormeMex
                     }
                 }
             }
-            string result = stringBuilder.ToString();
-            return result;
+            return stringBuilder.ToString();
         }
 
         /// <summary>
@@ -516,7 +509,7 @@ namespace DormeMex
                 try
                 {
                     // Încearcă să parsezi string-ul ca JSON
-                    var obj = JToken.Parse(strInput);
+                    JToken.Parse(strInput);
 
                     return true;
                 }
@@ -557,27 +550,26 @@ namespace DormeMex
                         httpClient.DefaultRequestHeaders.Add("Authorization", "Bearer " + tokenAuth);
                     }
 
-                    StringContent singleContent = new StringContent("");
                     // The bearer token is optional because the certificate handler can
                     // authenticate on its own.
                     HttpResponseMessage response = httpClient.GetAsync(link + id_incarcare).Result;
 
                     // Capteaza raspuns pentru request async
-                    var result = response.Content.ReadAsByteArrayAsync();
+                    var bytes = response.Content.ReadAsByteArrayAsync();
                     // The body is read both as bytes and as text, which is possible because the
                     // content is buffered. The text is used only for the JSON check.
-                    var result2 = response.Content.ReadAsStringAsync().Result;
+                    var text = response.Content.ReadAsStringAsync().Result;
 
                     // Salvare fisier cu extensie ZIP; a body from an error status is no archive.
-                    if(!IsValidJson(result2))
+                    if(!IsValidJson(text))
                     {
                         response.EnsureSuccessStatusCode();
                         string fileZipDownload = caleDownload + "\\" + id_incarcare + ".zip";
-                        File.WriteAllBytes(fileZipDownload, result.Result);
+                        File.WriteAllBytes(fileZipDownload, bytes.Result);
                         return "Success - " + fileZipDownload;
                     }
 
-                    return result2;
+                    return text;
                 }
             }
             catch (Exception e)
@@ -653,13 +645,12 @@ namespace DormeMex
 
                 store.Open(OpenFlags.OpenExistingOnly);
 
-                int i = 0;
                 RSACryptoServiceProvider rsaProvider = null;
 
-                var status = true;
+                var eHardware = true;
                 foreach (var cert in store.Certificates)
                 {
-                    bool par = false;
+                    bool neidentificat = false;
                     if (cert.Issuer.ToLower() == "cn=localhost" ||
                         cert.Issuer.ToLower() == "cn=me" ||
                         cert.Issuer.Contains("DO_NOT_TRUST") ||
@@ -684,28 +675,27 @@ namespace DormeMex
                             {
                             }
 
-                            // status is true only for hardware-backed keys, and par is set for all
-                            // others. Both kinds are still added to the list.
+                            // eHardware is true only for hardware-backed keys, and neidentificat is set
+                            // for all others. Both kinds are still added to the list.
                             if (rsaProvider != null && rsaProvider.CspKeyContainerInfo.HardwareDevice)
                             {
                                 validCert = true;
-                                status = true;
+                                eHardware = true;
                             }
                             else
                             {
-                                par = true;
+                                neidentificat = true;
                                 validCert = true;
-                                status = false;
+                                eHardware = false;
                             }
                             if (validCert)
                             {
-                                chosenCerts.Add(new CertificatDigital(cert, status, par));
+                                chosenCerts.Add(new CertificatDigital(cert, eHardware, neidentificat));
                             }
                         }
                         catch (Exception)
                         {
                         }
-                        i++;
                     }
                 }
             }
