@@ -66,7 +66,7 @@ namespace DormeMex
                     return task_result;
                 }
 
-                bool flag = false;
+                bool pinSet = false;
 
                 if (certificate.HasPrivateKey == false)
                 {
@@ -75,7 +75,7 @@ namespace DormeMex
                     return task_result;
                 }
 
-                IntPtr ptr = IntPtr.Zero;
+                IntPtr providerHandle = IntPtr.Zero;
 
                 byte[] pin_byte = Encoding.ASCII.GetBytes(pin + "\0");
 
@@ -110,7 +110,7 @@ namespace DormeMex
                             // it run without a PIN prompt.
                             rsa_cng.Key.SetProperty(pinProperty);
 
-                            flag = true;
+                            pinSet = true;
                         }
                     }
                     else
@@ -121,7 +121,7 @@ namespace DormeMex
                         // The Silent flag keeps the provider from showing UI; the return value is
                         // not checked, so a failure leaves the handle at zero.
                         CryptAcquireContext(
-                            ref ptr,
+                            ref providerHandle,
                             rsa_crypto.CspKeyContainerInfo.KeyContainerName,
                             rsa_crypto.CspKeyContainerInfo.ProviderName,
                             rsa_crypto.CspKeyContainerInfo.ProviderType,
@@ -129,18 +129,18 @@ namespace DormeMex
 
                         // The PIN goes to the CSP as null-terminated ASCII bytes; only this call
                         // decides success for this branch.
-                        flag = CryptSetProvParam(ptr, CryptParameter.PP_KEYEXCHANGE_PIN, pin_byte, 0);
+                        pinSet = CryptSetProvParam(providerHandle, CryptParameter.PP_KEYEXCHANGE_PIN, pin_byte, 0);
 
                         // Attaching the provider handle to the certificate makes later uses of it
                         // reuse the context that holds the PIN.
-                        CertSetCertificateContextProperty(certificate.Handle, CertificateProperty.CryptoProviderHandle, 0, ptr);
+                        CertSetCertificateContextProperty(certificate.Handle, CertificateProperty.CryptoProviderHandle, 0, providerHandle);
 
-                        if (!flag)
+                        if (!pinSet)
                             task_result.Message = "Eroare setare pin pentru certificatul selectat";
                     }
                 }
 
-                task_result.Success = flag;
+                task_result.Success = pinSet;
             }
             catch (Exception ex)
             {

@@ -41,29 +41,23 @@ namespace DormeMex
             fields.Add(timestamp);
             fields.Add(nonce);
 
-            string item;
-            int len;
-
             StringBuilder text = new StringBuilder();
             for (int i = 0; i < fields.Count; i++)
             {
-                item = (fields[i]).Trim();
+                string item = fields[i].Trim();
                 // Length is counted after trimming, so "  abc " counts as "3abc", and a field of
                 // only spaces counts as empty.
                 if (item.Length == 0)
                     text.Append("-");
                 else
                 {
-                    len = item.Length;
-                    text.Append(len);
+                    text.Append(item.Length);
                     text.Append(item);
                 }
             }
-            string StrChecksum = text.ToString();
             // The key is hex text and is decoded to raw bytes before HMAC-MD5, so it must have an
             // even number of hex digits.
-            string Token = getHmacMD5(StrChecksum, key);
-            return Token;
+            return getHmacMD5(text.ToString(), key);
         }
         public byte[] StringToByteArrayFastest(string hex)
         {
@@ -90,7 +84,7 @@ namespace DormeMex
         /// </summary>
         public static int GetHexVal(char hex)
         {
-            int val = (int)hex;
+            int val = hex;
             return val - (val < 58 ? 48 : (val < 97 ? 55 : 87));
         }
         public string getMD5_Hash(string input)
@@ -115,7 +109,6 @@ namespace DormeMex
         /// </summary>
         public string FileUploadSFTP(string pathToFile, string host, int port, string username, string password, string targetDirectoryPath)
         {
-            string message = pathToFile;
             try
             {
                 using (var client = new SftpClient(host, port, username, password))
@@ -128,13 +121,13 @@ namespace DormeMex
                     {
                         // FileMode.Open requires the local file to exist; a missing file surfaces
                         // as the returned exception message.
-                        using (FileStream fileStream = new FileStream(message, FileMode.Open))
+                        using (FileStream fileStream = new FileStream(pathToFile, FileMode.Open))
                         {
                             client.BufferSize = 4 * 1024;
                             // The remote directory is changed before upload, so the remote name is
                             // only the local file name, without its local folders.
                             client.ChangeDirectory(targetDirectoryPath);
-                            client.UploadFile(fileStream, Path.GetFileName(message));
+                            client.UploadFile(fileStream, Path.GetFileName(pathToFile));
                         }
                     }
                     else
@@ -240,8 +233,8 @@ namespace DormeMex
 
                 // Only a List<OrderToConfirm> is accepted; any other type lands in the catch and
                 // returns the error text.
-                List<DormeMex.YieldPlanet.OrderToConfirm> listx = (List<DormeMex.YieldPlanet.OrderToConfirm>)list;
-                if (listx.Count != 0)
+                List<DormeMex.YieldPlanet.OrderToConfirm> orders = (List<DormeMex.YieldPlanet.OrderToConfirm>)list;
+                if (orders.Count != 0)
                 {
                     return false;
                 }
@@ -345,9 +338,7 @@ namespace DormeMex
         public string readDateDocument(string pathTessdata, bool cuOCR)
         {
             ScannerDocumenteGemalto scanner = new ScannerDocumenteGemalto();
-            string date = scanner.readDateDocument(pathTessdata, cuOCR);
-
-            return date;
+            return scanner.readDateDocument(pathTessdata, cuOCR);
         }
 
 
@@ -436,7 +427,7 @@ namespace DormeMex
         /// </summary>
         public string getCodAutorizareOauthANAF(string url)
         {
-            OauthAuthCodeAquirer a = new OauthAuthCodeAquirer();
+            OauthAuthCodeAquirer acquirer = new OauthAuthCodeAquirer();
             CertificatDigital certificat;
             try
             {
@@ -460,12 +451,11 @@ namespace DormeMex
             {
                 // The async call is blocked on synchronously, because this method exposes a plain
                 // string result.
-                var x = a.GetRedirectedUrl(url, certificat).GetAwaiter().GetResult();
-                return x;
+                return acquirer.GetRedirectedUrl(url, certificat).GetAwaiter().GetResult();
             }
-            catch(Exception ex2)
+            catch(Exception ex)
             {
-                return "err-" + ex2.Message;
+                return "err-" + ex.Message;
             }
 
             
