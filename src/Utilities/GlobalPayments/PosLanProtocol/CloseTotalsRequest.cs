@@ -56,7 +56,7 @@ public string getDebitSum()
 
         public string getCb()
         {
-            return getSum(cbSum); ;
+            return getSum(cbSum);
         }
 
         /// <summary>

@@ -132,21 +132,21 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
 
         public GamblingWinningsResponse posGamblingWinings(int amount, int currency, string refNr, string multiID)
         {
-            GamblingWinningsResponse inPayment = null;
+            GamblingWinningsResponse inGamblingWinnings = null;
 
 
-            //root Tree for payment, sents to GPE, response message is written to same Tree
+            //root Tree for gambling winnings, sents to GPE, response message is written to same Tree
             int rootId = GpePosLib.CreatePrmTree(GpeTrxClass.GPE_TRX_GAMBLING_WINNINGS);
             EmptyTrx.checkPositive(rootId, "Creation Root Tree Failed\n");
 
-            GamblingWinningsRequest payment = new GamblingWinningsRequest(rootId, amount, currency, refNr, multiID);
+            GamblingWinningsRequest gamblingWinnings = new GamblingWinningsRequest(rootId, amount, currency, refNr, multiID);
 
             EmptyTrx.checkNull(GpePosLib.RunTransaction(GpeTrxClass.GPE_TRX_GAMBLING_WINNINGS, rootId),
                                                "Gambling Winnings: transaction process failed\n");
 
-            inPayment = new GamblingWinningsResponse(rootId);
+            inGamblingWinnings = new GamblingWinningsResponse(rootId);
 
-            return inPayment;
+            return inGamblingWinnings;
         }
 
         /// <summary>
@@ -424,20 +424,20 @@ namespace DormeMex.Utilities.GlobalPayments.PosLanProtocol
         public RlmResponse posRLM(string idOfTrans)
         {
             int ret = 0;
-            RlmResponse inPayment = null;
+            RlmResponse inRlm = null;
 
             int rootId = GpePosLib.CreatePrmTree(GpeTrxClass.GPE_TRX_RLM_CID);
             EmptyTrx.checkPositive(rootId, "Creation Root Tree Failed\n");
 
-            RlmRequest payment = new RlmRequest(rootId, idOfTrans);
+            RlmRequest rlm = new RlmRequest(rootId, idOfTrans);
 
             ret = GpePosLib.RunTransaction(GpeTrxClass.GPE_TRX_RLM_CID, rootId);
 
             EmptyTrx.checkNull(ret, "RLM: transaction process failed\n");
 
-            inPayment = new RlmResponse(rootId);
+            inRlm = new RlmResponse(rootId);
 
-            return inPayment;
+            return inRlm;
         }
 
 
