@@ -17,9 +17,7 @@ namespace DormeMex
             using (var engine = new TesseractEngine(pathTessdata, "ron", EngineMode.Default))
             using (var page = engine.Process(bmp, PageSegMode.Auto))
             {
-                string result = page.GetText();
-
-                return result;
+                return page.GetText();
             }
         }
     }

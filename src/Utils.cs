@@ -557,7 +557,8 @@ namespace DormeMex
                     // Capteaza raspuns pentru request async
                     var bytes = response.Content.ReadAsByteArrayAsync();
                     // The body is read both as bytes and as text, which is possible because the
-                    // content is buffered. The text is used only for the JSON check.
+                    // content is buffered. The text decides the JSON check and is what a JSON reply
+                    // returns.
                     var text = response.Content.ReadAsStringAsync().Result;
 
                     // Salvare fisier cu extensie ZIP; a body from an error status is no archive.
